@@ -1,0 +1,8 @@
+namespace SyriZa.Model.Views.MainTabs.TabAnalytics
+{
+    public class AccountData
+    {
+        public string name { get; set; }
+        public string aka { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvmeRa.Objects;
+
+internal class OBuild
+{
+	public OBuild()
+	{
+	}
+}

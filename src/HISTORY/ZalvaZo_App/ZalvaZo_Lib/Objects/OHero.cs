@@ -1,0 +1,9 @@
+namespace EvmeRa.Objects
+{
+	internal class OHero
+	{
+		public OHero()
+		{
+		}
+	}
+}

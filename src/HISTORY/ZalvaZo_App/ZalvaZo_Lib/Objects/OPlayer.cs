@@ -1,0 +1,8 @@
+namespace EvmeRa.Objects;
+
+internal class OPlayer
+{
+	public OPlayer()
+	{
+	}
+}

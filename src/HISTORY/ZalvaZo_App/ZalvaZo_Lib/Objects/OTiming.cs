@@ -1,0 +1,7 @@
+namespace EvmeRa.Objects
+{
+	internal class OTiming
+	{
+		public int timing;
+	}
+}

@@ -1,0 +1,97 @@
+using SyriZa.Model.Helpers;
+using SyriZa.Model.Views.Controls;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
+{
+    internal abstract class Base : ICheckBoxTemplate
+    {        
+        public String display_text { get; }
+        public ATemplateItemContent example { get; }
+        public Boolean fixable {get;}
+        public String id { get; }
+        public EDataType type { get; }
+        protected Base(EDataType type, String display_text, ATemplateItemContent example, Boolean fixable = false)
+        {
+            this.type = type;
+            this.display_text = display_text;
+            this.example = example;
+            this.fixable = fixable;
+            this.id = FileDirectoryFunctions.GetGuid();
+        }
+    }
+
+    internal class HeroCombWinrate : Base
+    {
+        public HeroCombWinrate() : base(
+            EDataType.HeroCombWinrate,
+            Properties.Resources.HeroCombinationWinrate,
+            new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_winr_hero), "")
+            )
+        { }
+
+        public static List<CBlock> Calculate(List<CBlock> data, Filter filter)
+        {
+            data.AsParallel().WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount)
+                .ForAll(f =>
+            {
+                f.maps.AsParallel().WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount).ForAll(m =>
+                    {
+                        m.Value.wr_hero = new Dictionary<String, String>();
+                        m.Value.data.GroupBy(g => g.key(Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, filter))
+                        .AsParallel()
+                        .WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount)
+                        .ForAll(g =>
+                        {
+                            String[] temp = g.Key.Split(new string[] { Replay_PreData.delimeter_vs }, StringSplitOptions.None);
+                            List<Replay_PreData> d = g.ToList();
+                            Double totalAmount = d.Count();
+                            Double leftTeamWin = d.Count(c => c.lteam.win);
+                            if (!m.Value.wr_race.ContainsKey(temp[0]))
+                            {
+                                m.Value.wr_race.Add(temp[0], $"{(leftTeamWin * 100 / totalAmount).ToString("N1")}% ({leftTeamWin}/{totalAmount})");
+                            }
+                            if (!m.Value.wr_race.ContainsKey(temp[1]))
+                            {
+                                Double rightTeamWin = totalAmount - leftTeamWin;
+                                m.Value.wr_race.Add(temp[1], $"{(rightTeamWin * 100 / totalAmount).ToString("N1")}% ({rightTeamWin}/{totalAmount})");
+                            }
+                        });
+                    });
+                });
+            return data;
+        }
+    }
+
+    internal class HeroEfficiency : Base
+    {
+        public HeroEfficiency() : base(
+            EDataType.HeroEfficiency,
+            Properties.Resources.Efficiency_hero_usage,
+            new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_eff_hero), "")
+            )
+        { }
+    }
+
+    internal class Map : Base
+    {
+        public Map() : base(
+            EDataType.Map,
+            Properties.Resources.Map,
+            new ATemplateItemContent("(2)northernisles.w3x"),
+            true
+            )
+        { }
+
+        public static List<CBlock> Calculate(List<CBlock> data)
+        {
+            foreach(var block in data)
+            {
+                block.maps = block.maps.SelectMany(s => s.Value.data).GroupBy(g => g.map).ToDictionary(d => d.Key, d => new CBlock_Maps(d));
+            }
+            return data;
+        }
+    }
+}
