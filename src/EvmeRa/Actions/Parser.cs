@@ -257,7 +257,7 @@ namespace EvmeRa.Actions
             }
             else
             {
-                itemId = itemId.Reverse().ToArray();
+                itemId = Enumerable.Reverse(itemId).ToArray();
                 return string.Format("{0}{1}{2}{3}", (char)(itemId[0]), (char)(itemId[1]), (char)(itemId[2]), (char)(itemId[3]));
             }
         }

@@ -201,7 +201,7 @@ namespace EvmeRa.Model.Data
                     using (var fs = new FileStream(this.Map, FileMode.Open, FileAccess.Read,
                             FileShare.Read, 1024 * 64))
                     {
-                        using (var sha1 = new SHA1Cng())
+                        using (var sha1 = SHA1.Create())
                             bmapSHA = sha1.ComputeHash(fs);
                     }
                 }

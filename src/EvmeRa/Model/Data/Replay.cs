@@ -13,7 +13,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using EvmeRa.ReplayDatas;
 using EvmeRa.Data.Model;
-using EvmeRa.Enums;
 
 namespace EvmeRa.Model.Data
 {
@@ -23,7 +22,8 @@ namespace EvmeRa.Model.Data
         private byte[] file;
         public enum Mode
         {
-            None,BaseInfo
+            None,BaseInfo,
+            Save = None, WithDescriptions = None, OnlyFullCheck = None
         }
 
         public Header header { get; private set; }

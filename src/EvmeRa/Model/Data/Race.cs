@@ -1,0 +1,15 @@
+namespace EvmeRa.Model.Data
+{
+    public enum Race
+    {
+        Unknown,
+        Human,
+        Orc,
+        Nightelf,
+        Undead,
+        Daemon,
+        Random,
+        Selectable,
+        Neutral
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvmeRa.Model.Data
+{
+    public enum ReplayGameType
+    {
+        Unknown,
+        Solo,
+        v2,
+        v3,
+        v4,
+        FFA
+    }
+}
