@@ -1,4 +1,3 @@
-using SyriZa.Controls.Base;
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Helpers.Search;
 using SyriZa.Modules.Module_Provider.Providers.ThirdParty;

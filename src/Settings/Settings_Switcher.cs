@@ -1,9 +1,4 @@
 using SyriZa.Model.FileOrFolder;
-using SyriZa.Modules.Module_ExecutableFile;
-using SyriZa.Modules.Module_Game;
-using SyriZa.Modules.Module_Mpq;
-using SyriZa.Modules.Module_Provider.Providers.Battle_net;
-using SyriZa.Modules.Module_Provider.Providers.ThirdParty.Api;
 using SyriZa.Settings.Tool;
 using Newtonsoft.Json;
 using System;

@@ -1,5 +1,6 @@
 using SyriZa.Model.Views.MainTabs.TabProfile;
 using SyriZa.Model.Helpers;
+using SyriZa.Model.FileOrFolder;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
@@ -10,9 +11,7 @@ using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.VSType;
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Params;
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data;
 using SyriZa.Settings.Tool;
-using SyriZa.Model.FileOrFolder.Base;
 using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site;
-using SyriZa.Modules.Module_Provider.Providers.ThirdParty.Api;
 
 namespace SyriZa.Settings.Tool
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 using System.Windows;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using SyriZa.Model.Views.MainTabs.TabProfile.Logic;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid;
 using SyriZa.Model.Helpers;

@@ -259,6 +259,13 @@ namespace SyriZa.Model.DB
             }
         }
 
+        protected void CreateEmptyDb(List<string> tables)
+        {
+            if (dbName != null) return;
+            FileDirectoryFunctions.CreateFile(FileDirectoryFunctions.PathCombine(dbFolder, db_prefix + "_000000.dat"));
+            CreateTable(tables);
+        }
+
         protected abstract SyriZa.Modules.Module_Provider.Providers.Provider_Update.FileType type { get; }
 
         protected abstract string downloadProcDesc { get; }

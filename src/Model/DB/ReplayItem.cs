@@ -37,7 +37,7 @@ namespace SyriZa.Model.DB
 
             if (string.IsNullOrWhiteSpace(error))
             {
-                SyriZa_Lib.Model.Data.Replay replay = new SyriZa_Lib.Model.Data.Replay(file.filePath, SyriZa_Lib.Model.Data.Replay.Mode.None);
+                EvmeRa.Model.Data.Replay replay = new EvmeRa.Model.Data.Replay(file.filePath, EvmeRa.Model.Data.Replay.Mode.None);
                 search_data = new Search_Data(file, replay);
                 preview_data = new Preview_Data(replay, search_data);
             }
@@ -82,7 +82,7 @@ namespace SyriZa.Model.DB
             {
                 public string name { get; set; }
                 public double apm { get; set; }
-                public SyriZa_Lib.Model.Data.Race race { get; set; }
+                public EvmeRa.Model.Data.Race race { get; set; }
                 public bool isSaver { get; set; }
                 public bool isObs { get; set; }
                 public string color_code { get; set; }
@@ -119,11 +119,11 @@ namespace SyriZa.Model.DB
                     }
                 }
 
-                public Player(SyriZa_Lib.Data.Model.Player player, Search_Data sdata)
+                public Player(EvmeRa.Data.Model.Player player, Search_Data sdata)
                 {
                     name = player.IsPC ? Properties.Resources.d_Computer + " (" + Converters.PC_strength(player.PC_strength) + ")" : string.IsNullOrWhiteSpace(player.Name) ? string.Format("{0} {1}", player.IsObs ? Properties.Resources.d_Observer : Properties.Resources.d_Player, player.ID) : player.Name;
                     apm = player.APM;
-                    race = player.race == SyriZa_Lib.Model.Data.Race.Random ? player.randomrace.GetValueOrDefault() : player.race.GetValueOrDefault();
+                    race = player.race == EvmeRa.Model.Data.Race.Random ? player.randomrace.GetValueOrDefault() : player.race.GetValueOrDefault();
                     isSaver = player.IsSaver;
                     isObs = player.IsObs;
                     color_code = player.ColorCode;
@@ -142,7 +142,7 @@ namespace SyriZa.Model.DB
             [Newtonsoft.Json.JsonConstructor]
             Preview_Data() { }
 
-            public Preview_Data(SyriZa_Lib.Model.Data.Replay replay, Search_Data sdata)
+            public Preview_Data(EvmeRa.Model.Data.Replay replay, Search_Data sdata)
             {
                 mode = sdata.game_mode.ToString();
                 map = sdata.map;
@@ -152,7 +152,7 @@ namespace SyriZa.Model.DB
                 teams = new System.Collections.ObjectModel.ObservableCollection<Team>(replay.teams.Select(st => new Team
                 {
                     players = st.players.Select(ss => new Player(ss, sdata)).ToList(),
-                    win = st.gameResult == SyriZa_Lib.Model.Data.GameResult.Win
+                    win = st.gameResult == EvmeRa.Model.Data.GameResult.Win
                 }));
             }
 

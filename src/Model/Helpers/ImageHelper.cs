@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace SyriZa.Model.Helpers
 {
-    public class ImageHelper
+    public static partial class ImageHelper
     {
         public static BitmapSource DrawVerticalImage(AlignmentX align, params DrawObject[] items)
         {

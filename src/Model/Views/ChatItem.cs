@@ -1,9 +1,7 @@
 using SyriZa.Properties;
 
-using SyriZa_Lib.Data.Enum;
-using SyriZa_Lib.Data.Interface;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +18,7 @@ namespace SyriZa.Model.Views {
 		/// <summary>
 		/// ctor
 		/// </summary>
-		public ChatItem(SyriZa_Lib.Model.Data.ChatItem item, List<Player> players) {
+		public ChatItem(EvmeRa.Model.Data.ChatItem item, List<Player> players) {
 			this.PlayerID = item.PlayerID;
 			this.message = item.message;
 			this.time = item.time;

@@ -72,6 +72,8 @@ namespace SyriZa.Modules.Module_Notification {
 
 		public System.DateTime date { get; private set; }
 
+		public DisplayMode mode { get; private set; }
+
 		[JsonIgnore]
 		public string dateStr => date.ToString("HH:mm:ss");
 
@@ -95,6 +97,7 @@ namespace SyriZa.Modules.Module_Notification {
 			this.type = type;
 			this.text = text?.TrimEnd('.');
 			this.date = System.DateTime.Now;
+			this.mode = mode;
 		}
 	}
 }

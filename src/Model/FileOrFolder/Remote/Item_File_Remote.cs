@@ -1,6 +1,6 @@
 using System;
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site.SearchItem;
+using static SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site.SearchItem;
 using Newtonsoft.Json;
 
 namespace SyriZa.Model.FileOrFolder

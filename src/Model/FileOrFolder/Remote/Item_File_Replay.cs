@@ -1,6 +1,6 @@
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site.SearchItem;
-using SyriZa_Lib;
+using static SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site.SearchItem;
+using EvmeRa;
 using Newtonsoft.Json;
 
 namespace SyriZa.Model.FileOrFolder

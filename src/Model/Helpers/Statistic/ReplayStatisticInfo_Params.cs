@@ -2,7 +2,7 @@ namespace SyriZa.Model.Helpers.Statistic
 {
     public class ReplayStatisticInfo_Params
     {
-        public SyriZa_Lib.Model.Data.ReplayGameType game_type { get; set; }
+        public EvmeRa.Model.Data.ReplayGameType game_type { get; set; }
         public int gameLength { get; set; } = 60;
     }
 }

@@ -1,16 +1,14 @@
 using Delimon.Win32.IO;
-using SyriZa.Factories;
 using SyriZa.Model.DB;
 using SyriZa.Model.Helpers;
-using SyriZa.Model.IO;
 using SyriZa.Model.Views;
 using SyriZa.Model.Views.MainTabs;
 using SyriZa.Model.Views.MainTabs.TabSettings.Updater;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
 using SyriZa.Switcher;
-using SyriZa_Lib;
-using SyriZa_Lib.Model.Data;
+using EvmeRa;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,7 +21,7 @@ using System.Windows;
 using static SyriZa.Model.Views.MapItem;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
-using Replay = SyriZa_Lib.Model.Data.Replay;
+using Replay = EvmeRa.Model.Data.Replay;
 
 namespace SyriZa.LoadingScreen.Model
 {
@@ -195,7 +193,7 @@ namespace SyriZa.LoadingScreen.Model
                         }
                     }
 
-                    if (!(replayData?.canShow ?? false))
+                    if (!(replayData?.canShow ?? false) && mode != StartMode.Switcher_Full && mode != StartMode.Switcher_Watch)
                         close?.Invoke();
                 };
 
@@ -213,7 +211,7 @@ namespace SyriZa.LoadingScreen.Model
 
             baseInfo = new Replay(filePath, Replay.Mode.BaseInfo);
 
-            var rep = new SyriZa.Model.Views.Replay(baseInfo);
+            var rep = new SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.Replay(baseInfo);
             maps = rep.FindMaps();
 
             var repMaps = maps.Select(s => s.version).Distinct().ToList();
@@ -301,7 +299,7 @@ namespace SyriZa.LoadingScreen.Model
                                 s.Switch(version, selected_version_type, (int v, object t) => bw.ReportProgress(v, t), needSwitch);
                             }
 
-                            SyriZa.Model.Views.Replay.Convert(filePath, outF, s.FixMapPath(in_mod));
+                            SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.Replay.Convert(filePath, outF, s.FixMapPath(in_mod));
 
                             bw.ReportProgress(0, Resources.switcher_proc_run);
                             s.Run(outF, true);

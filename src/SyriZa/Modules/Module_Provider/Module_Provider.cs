@@ -1,6 +1,6 @@
 using SyriZa.Modules.Module_Provider.Providers;
 using SyriZa.Modules.Module_Provider.Providers.ThirdParty;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using SyriZa.Model.Helpers;
 using System.Collections.Generic;
 using System.Threading;

@@ -12,7 +12,7 @@ using SyriZa.Properties;
 
 using SyriZa.Settings.Tool;
 using SyriZa.Model.Switcher;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using SyriZa.Settings.Switcher;
 
 #endregion

@@ -1,4 +1,4 @@
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

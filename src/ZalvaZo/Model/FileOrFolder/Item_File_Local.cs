@@ -1,6 +1,6 @@
 using SyriZa.Model.Helpers;
 using SyriZa.Properties;
-using SyriZa_Lib;
+using EvmeRa;
 using Newtonsoft.Json;
 using System;
 using System.IO;

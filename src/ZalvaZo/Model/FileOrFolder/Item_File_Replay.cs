@@ -1,5 +1,5 @@
 using SyriZa.Model.Helpers;
-using SyriZa_Lib;
+using EvmeRa;
 using Newtonsoft.Json;
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-using SyriZa_Lib;
+using EvmeRa;
 using System;
 using System.Security.Cryptography;
 
@@ -6,7 +6,7 @@ namespace SyriZa.Model.Helpers
 {
 	static class ExceptionFunctions
 	{
-		public static void Catch(Exception ex, string src)
+		public static void Catch(this Exception ex, string src = null)
 		{
 			Logging.Write(Logging.LogType.Error, $"({src})    {ex?.Message}");
 		}

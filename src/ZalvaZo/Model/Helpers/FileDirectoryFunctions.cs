@@ -1,4 +1,4 @@
-using SyriZa_Lib;
+using EvmeRa;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace SyriZa.Model.Helpers
 {
-	class FileDirectoryFunctions
+	static class FileDirectoryFunctions
 	{
 		#region Get_HashSum
 		public static string Get_SHA256(string path)
@@ -90,13 +90,13 @@ namespace SyriZa.Model.Helpers
 		#endregion
 
 		#region Get_File
-		public static string GetFileName(string path)
+		public static string GetFileName(this string path)
 		{
 			if (!string.IsNullOrWhiteSpace(path)) return Delimon.Win32.IO.Path.GetFileName(path);
 			return string.Empty;
 		}
 
-		public static void FileDelete(string path)
+		public static void FileDelete(this string path)
 		{
 			if (FileExists(path)) try
 				{
@@ -114,7 +114,7 @@ namespace SyriZa.Model.Helpers
 			if (DirectoryExists(path)) Delimon.Win32.IO.Directory.Delete(path, true);
 		}
 
-		public static void FileCopy(string from, string to)
+		public static void FileCopy(this string from, string to)
 		{
 			if (FileExists(from))
 			{
@@ -177,19 +177,19 @@ namespace SyriZa.Model.Helpers
 			if (copySubDirs) foreach (var subdir in subdirs) DirectoryCopy(subdir, PathCombine(to, GetFileName(subdir)), copySubDirs);
 		}
 
-		public static bool IsPathRooted(string path)
+		public static bool IsPathRooted(this string path)
 		{
 			return Path.IsPathRooted(path);
 		}
 		#endregion
 
 		#region Checks
-		public static bool FileExists(string path)
+		public static bool FileExists(this string path)
 		{
 			return !string.IsNullOrWhiteSpace(path) && Delimon.Win32.IO.File.Exists(path);
 		}
 
-		public static bool DirectoryExists(string path)
+		public static bool DirectoryExists(this string path)
 		{
 			return !string.IsNullOrWhiteSpace(path) && Delimon.Win32.IO.Directory.Exists(path);
 		}
@@ -201,7 +201,7 @@ namespace SyriZa.Model.Helpers
 		#endregion
 
 		#region Basic
-		public static string PathCombine(string root, params string[] path)
+		public static string PathCombine(this string root, params string[] path)
 		{
 			if (!string.IsNullOrWhiteSpace(root))
 			{
@@ -230,7 +230,7 @@ namespace SyriZa.Model.Helpers
 			return new string[0];
 		}
 
-		public static void CreateDirectory(string path)
+		public static void CreateDirectory(this string path)
 		{
 			if (!string.IsNullOrWhiteSpace(path))
 				System.IO.Directory.CreateDirectory(path);
@@ -241,7 +241,7 @@ namespace SyriZa.Model.Helpers
 			if (!FileExists(path)) using (Delimon.Win32.IO.File.Create(path)) { }
 		}
 
-		public static string GetDirectoryName(string path)
+		public static string GetDirectoryName(this string path)
 		{
 			if (!string.IsNullOrWhiteSpace(path))
 			{
@@ -327,7 +327,7 @@ namespace SyriZa.Model.Helpers
 			return r.Replace(path, string.Empty);
 		}
 
-		public static long FileSize(string path)
+		public static long FileSize(this string path)
 		{
 			if (!FileExists(path)) return 0;
 			return new Delimon.Win32.IO.FileInfo(path).Length;

@@ -12,9 +12,9 @@ namespace SyriZa.Model.Helpers
 	{
 		public enum BaseFolderType { Maps, Replay }
 
-		public static string parseMapPath(string original) { return FileDirectoryFunctions.GetFileName(clearMapPath(original)); }
+		public static string parseMapPath(this string original) { return FileDirectoryFunctions.GetFileName(clearMapPath(original)); }
 
-		public static string clearMapPath(string original)
+		public static string clearMapPath(this string original)
 		{
 			if (original == null) return null;
 			while (original.Contains(@"\\")) original = original.Replace(@"\\", @"\");

@@ -1,4 +1,3 @@
-using SyriZa.Model.Enums;
 using SyriZa.Model.FileOrFolder;
 using SyriZa.Model.Helpers;
 using SyriZa.Modules.Module_Provider.Providers;

@@ -1,5 +1,4 @@
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Web_Requests;
 using SyriZa.Modules.Module_Provider.Providers;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,7 @@ using System.Linq;
 
 namespace SyriZa.Modules.Module_Provider.Providers
 {
-    class Provider_Update : Model.Web_Requests.Provider
+    class Provider_Update : Provider
     {
         string url_server_files_list => FileDirectoryFunctions.PathCombine(url_server, "file", "list");
 

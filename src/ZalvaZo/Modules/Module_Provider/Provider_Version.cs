@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace SyriZa.Modules.Module_Provider.Providers
 {
-    class Provider_Version : Model.Web_Requests.Provider
+    class Provider_Version : Provider
     {
         public UpdateResult Version_CheckNew()
         {

@@ -1,4 +1,4 @@
-using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabChat.ChatControl;
+using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabChat.ChatControl;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -101,7 +101,8 @@ namespace SyriZa.Switcher
             Custom_V0 = 1,
             Custom_V1 = 2,
             Melee_V0 = 3,
-            Melee_V1 = 4
+            Melee_V1 = 4,
+            REPLAY
         }
 
         protected string exePath { get; set; }

@@ -5,23 +5,25 @@ using System.Windows.Media.Imaging;
 using System.Windows.Interop;
 using System.Windows;
 using System.IO;
-using SyriZa.Model.DB.DataBase_Local_Maps;
+using static SyriZa.Model.DB.DataBase_Local_Maps;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Helpers
 {
-    public partial class ImageHelper
+    public static partial class ImageHelper
     {
         [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
         public static extern bool DeleteObject(IntPtr hObject);
+
+        public static Bitmap GetIcon(string itemCode) => data0.Properties.Resources.ResourceManager.GetObject(itemCode) as Bitmap;
 
         public static BitmapSource GetIconImg(string itemCode, bool returnNull = false)
         {
             Bitmap bmpItem = ImageHelper.GetIcon(itemCode);
             if (bmpItem == null)
             {
-                SyriZa_Lib.Logging.Write(SyriZa_Lib.Logging.LogType.Debug, "NO Image " + itemCode);
+                EvmeRa.Logging.Write(EvmeRa.Logging.LogType.Debug, "NO Image " + itemCode);
                 if (returnNull)
                     return null;
                 else
@@ -57,7 +59,7 @@ namespace SyriZa.Model.Helpers
             }
         }
 
-        public static BitmapSource ConvertBitmapToBitmapSource(Bitmap bmp)
+        public static BitmapSource ConvertBitmapToBitmapSource(this Bitmap bmp)
         {
             if (bmp == null)
                 return null;

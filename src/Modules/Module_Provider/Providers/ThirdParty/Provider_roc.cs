@@ -1,4 +1,5 @@
 using SyriZa.Model;
+using Helpers = SyriZa.Model.Helpers;
 
 using System.Collections.Generic;
 using System.Linq;

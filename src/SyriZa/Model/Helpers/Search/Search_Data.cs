@@ -1,9 +1,8 @@
 using SyriZa.Model.FileOrFolder;
-using SyriZa.Model.PG.Columns;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

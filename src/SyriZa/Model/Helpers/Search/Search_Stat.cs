@@ -1,5 +1,4 @@
-using SyriZa.Model.PG.Columns;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System.Collections.Generic;
 
 namespace SyriZa.Model.Helpers.Search

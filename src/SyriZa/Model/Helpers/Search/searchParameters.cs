@@ -1,5 +1,5 @@
 using SyriZa.Properties;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using SyriZa.Model.Helpers.Statistic.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

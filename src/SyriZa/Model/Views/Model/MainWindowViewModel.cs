@@ -26,7 +26,7 @@ using SyriZa.Model.Views.Screen;
 using SyriZa.Model.Helpers;
 using System.Drawing;
 
-namespace SyriZa.Model.Views.Model
+namespace SyriZa.Model.Views
 {
     public class MainWindowViewModel : OnPropertyChange
     {
@@ -581,7 +581,7 @@ namespace SyriZa.Model.Views.Model
                 worker?.RunWorkerAsync();
             }
 
-            if (tab != MainTabItem.MainTabType.UNDEF)
+            if (tab != MainTabItem.MainTabType.NONE)
                 GlobalSettings.Instance.app.uiControl.selectMainTab?.Invoke(tab);
         }
 

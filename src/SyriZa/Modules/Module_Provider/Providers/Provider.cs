@@ -230,7 +230,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
             return null;
         }
 
-        public string Get(string url, WebHeaderCollection header)
+        public string Get(string url, WebHeaderCollection header = null)
         {
             try
             {

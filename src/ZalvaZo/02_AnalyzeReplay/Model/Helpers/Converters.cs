@@ -18,26 +18,26 @@ namespace SyriZa.Model.Helpers
             return value.Value.ToString("yyyy-MM-dd HH:mm:ss.ffff");
         }
 
-        public static string TimeSpanToString(TimeSpan value)
+        public static string TimeSpanToString(this TimeSpan value)
         {
             return value.ToString("hh\\:mm\\:ss\\:ff");
         }
 
-        public static string GetRaceShortName(SyriZa_Lib.Model.Data.Race? race)
+        public static string GetRaceShortName(this EvmeRa.Model.Data.Race? race)
         {
             if (race != null)
             {
                 switch (race)
                 {
-                    case SyriZa_Lib.Model.Data.Race.Human:
+                    case EvmeRa.Model.Data.Race.Human:
                         return "HU"; 
-                    case SyriZa_Lib.Model.Data.Race.Nightelf:
+                    case EvmeRa.Model.Data.Race.Nightelf:
                         return "NE";
-                    case SyriZa_Lib.Model.Data.Race.Orc:
+                    case EvmeRa.Model.Data.Race.Orc:
                         return "ORC";
-                    case SyriZa_Lib.Model.Data.Race.Undead:
+                    case EvmeRa.Model.Data.Race.Undead:
                         return "UD";
-                    case SyriZa_Lib.Model.Data.Race.Random:
+                    case EvmeRa.Model.Data.Race.Random:
                         return "RND";
 
                 }
@@ -48,22 +48,22 @@ namespace SyriZa.Model.Helpers
 
         }
 
-        public static SolidColorBrush GetColorBrush(string ColorCode, bool isObs)
+        public static SolidColorBrush GetColorBrush(this string ColorCode, bool isObs)
         {
             var r= ((SolidColorBrush)(isObs ?new SolidColorBrush(Colors.DarkGray):bc.ConvertFromString("#" + ColorCode)));
             r.Freeze();
            return r;
         }
 
-        public static string PC_strength(SyriZa_Lib.Data.Model.Player.PCStrengthType PC_strength)
+        public static string PC_strength(EvmeRa.Data.Model.Player.PCStrengthType PC_strength)
         {
             switch (PC_strength)
             {
-                case SyriZa_Lib.Data.Model.Player.PCStrengthType.Easy:
+                case EvmeRa.Data.Model.Player.PCStrengthType.Easy:
                     return SyriZa.Properties.Resources.d_Easy;
-                case SyriZa_Lib.Data.Model.Player.PCStrengthType.Normal:
+                case EvmeRa.Data.Model.Player.PCStrengthType.Normal:
                     return SyriZa.Properties.Resources.d_Normal;
-                case SyriZa_Lib.Data.Model.Player.PCStrengthType.Hard:
+                case EvmeRa.Data.Model.Player.PCStrengthType.Hard:
                     return SyriZa.Properties.Resources.d_Hard;
             }
             return string.Empty;

@@ -1,5 +1,4 @@
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Views.MainTabs.TabReplaysSearch;
 using SyriZa.Properties;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -7,9 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using SyriZa.Model.ViewModels;
-using SyriZa.Model.Views.Dialogs.Account;
-using SyriZa.Model.Views.MainTabs.TabReplayRanking;
 
 namespace SyriZa.Modules.Module_Provider.Providers
 {
@@ -45,7 +41,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
         /// <summary>
         /// Base class of grabbers for (replays+matches) sites
         /// </summary>
-        abstract class Provider_Base : Model.Web_Requests.Provider
+        abstract class Provider_Base : Provider
         {
             [JsonConverter(typeof(StringEnumConverter))]
             public enum site

@@ -3,7 +3,7 @@ using static SyriZa.Model.Helpers.ImageHelper;
 using SyriZa.Model.Views.Controls;
 using SyriZa.Settings.Global;
 using SyriZa.Settings.Tool;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using SyriZa.Model.Helpers;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.IO;
 using System.Security.Permissions;
 

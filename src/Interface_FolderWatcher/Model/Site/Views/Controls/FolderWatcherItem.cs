@@ -29,12 +29,12 @@ namespace SyriZa.Model.Views.Controls {
         }
         public FolderWatcher<T> folderWatcher { get; private set; }
         public FolderWatcherItem( string dialogTitle,
-            string folderPath, SetGuid removeItem, GetObject getExistingFolders, DoSmth updateListFiles, T customContentVM ) {
+            string folderPath, SetGuid removeItem, GetObject getExistingFolders, DoSmth updateListFiles = null, T custom = default ) {
             this.guid = Guid.NewGuid();
             this.removeItem = removeItem;
             this.getExistingFolders = getExistingFolders;
             this.updateListFiles = updateListFiles;
-            this.folderWatcher = new FolderWatcher<T>( dialogTitle, folderPath, p => OnPathSelect( p ), WatcherMode.All, p => OnPathSelect( p ), customContentVM, null );
+            this.folderWatcher = new FolderWatcher<T>( dialogTitle, folderPath, p => OnPathSelect( p ), WatcherMode.All, p => OnPathSelect( p ), custom, null );
             if ( ( getExistingFolders?.Invoke() as List<string> )?.Count( c => c.ToLower() == ( folderPath?.ToLower() ) ) > 0 ) {
                 folderWatcher.isEnabled = false;
             }

@@ -4,7 +4,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 {
     public class Filter
     {
-        public SyriZa_Lib.Model.Data.ReplayGameType game_type;
+        public EvmeRa.Model.Data.ReplayGameType game_type;
         public int gameLength = 60;
         public bool race_fact;
         public List<string> player_accounts;

@@ -1,9 +1,7 @@
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Binary;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Data.Parse;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

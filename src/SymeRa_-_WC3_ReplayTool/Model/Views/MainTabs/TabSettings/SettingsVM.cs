@@ -2,7 +2,6 @@ using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.MainTabs.TabSettings.Updater;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa.Settings.Updater;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -1,7 +1,5 @@
 using SyriZa.Modules.Module_Provider.Providers;
-using SyriZa.Modules.Module_Upload;
 using SyriZa.Settings.Global;
-using SyriZa.Settings.Updater;
 using Newtonsoft.Json;
 using System;
 

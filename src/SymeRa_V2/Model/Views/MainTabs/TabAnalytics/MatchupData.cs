@@ -11,7 +11,7 @@ using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Header;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 {

@@ -1,5 +1,5 @@
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

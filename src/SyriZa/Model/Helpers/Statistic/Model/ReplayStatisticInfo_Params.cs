@@ -1,4 +1,4 @@
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Helpers.Statistic.Model
 {

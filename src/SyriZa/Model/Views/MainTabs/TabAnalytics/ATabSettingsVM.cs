@@ -11,7 +11,7 @@ using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.Controls;
 using SyriZa.Settings.Global;
 using SyriZa.Settings.Tool;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 {

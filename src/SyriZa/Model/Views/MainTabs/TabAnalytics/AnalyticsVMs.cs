@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using SyriZa_Lib.Model;
-using SyriZa.Model.Helpers.Statistic.Tables;
+using EvmeRa.Model;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Media3D;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid;
-using SyriZa.Types;
 using SyriZa.Settings.Global;
 using SyriZa.Model.Helpers.Statistic.Model;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 {

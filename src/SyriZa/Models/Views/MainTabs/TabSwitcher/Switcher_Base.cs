@@ -8,7 +8,6 @@ using SyriZa.Switcher;
 using SyriZa.Model.Helpers;
 using SyriZa.Modules.Module_Notification;
 using System.ComponentModel;
-using SyriZa_Lib.Model.Helpers;
 using static SyriZa.Switcher.SwitcherItem_Base;
 using System.Windows.Input;
 using Microsoft.WindowsAPICodePack.Dialogs;

@@ -1,8 +1,9 @@
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Helpers.Statistic.Model;
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate;
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Model.Data;
+using VSType = SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.VSType;
+using EvmeRa.Actions;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +21,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
         public List<Team> teams { get; private set; }
         public Team lteam { get; private set; }
         public Team rteam { get; private set; }
-        public string key(VSType.EVSType vs_left, VSType.EVSType vs_right, Filter filter, bool personal)
+        public string key(VSType.EVSType vs_left, VSType.EVSType vs_right, Filter filter, bool personal = false)
         {
             lteam = teams[0];
             if (personal)

@@ -1,7 +1,6 @@
 using SyriZa.Model;
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.Controls;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.History;
 using SyriZa.Settings.Global;
 using SyriZa.Settings.Tool;
 using System;

@@ -3,7 +3,6 @@ using SyriZa.Model.Helpers;
 using SyriZa.Model.Helpers.Search;
 using SyriZa.Model.Views.Controls;
 using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site.Control;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
 using System;

@@ -1,7 +1,6 @@
 using SyriZa.Model.FileOrFolder;
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.Controls;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.History;
 using SyriZa.Settings.Tool;
 using System;
 

@@ -6,7 +6,7 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 
-namespace SyriZa.Model.Views
+namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
 {
     public class SearchItemMenu : OnPropertyChange
     {

@@ -3,15 +3,15 @@ using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic;
 using SyriZa.Model.Helpers;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Model.Data;
 using System;
-using SyriZa_Lib.ReplayDatas;
+using EvmeRa.ReplayDatas;
 using System.Linq;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using System.Windows;
 
-namespace SyriZa.Model.Views
+namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
 {
     public class Replay
     {
@@ -38,20 +38,20 @@ namespace SyriZa.Model.Views
         private UInt32 checksum;
         private string alter_checksum;
 
-        public Replay(SyriZa_Lib.Model.Data.Replay replay)
+        public Replay(EvmeRa.Model.Data.Replay replay)
         {
             maps = new List<MapItem>();
             setVars(replay);
 
         }
 
-        public void LoadTimingData(SyriZa_Lib.Model.Data.Replay replay)
+        public void LoadTimingData(EvmeRa.Model.Data.Replay replay)
         {
             SetActionHistory(replay, false);
         }
 
         public Dictionary<int, ActionsHistory> actionHistory { get; private set; }
-        private void SetActionHistory(SyriZa_Lib.Model.Data.Replay replay, bool IsDebug)
+        private void SetActionHistory(EvmeRa.Model.Data.Replay replay, bool IsDebug)
         {
             actionHistory = new Dictionary<int, ActionsHistory>();
             var playersNoObs = replay.GetPlayers(true).Where(w => !w.IsPC).ToList();
@@ -69,7 +69,7 @@ namespace SyriZa.Model.Views
                             {
                                 var text = s.GenerateActionView(new ActionBlockParams()
                                 {
-                                    players = playersNoObs.Select(ss => new SyriZa_Lib.Actions.player(ss.ID, ss.slotNumber, ss.Name, ss.gameResult)).ToList(),
+                                    players = playersNoObs.Select(ss => new EvmeRa.Actions.player(ss.ID, ss.slotNumber, ss.Name, ss.gameResult)).ToList(),
                                     objects = replay.replayObjects,
                                     IsDebug = IsDebug,
                                 });
@@ -96,7 +96,7 @@ namespace SyriZa.Model.Views
                     RD_0x17 cast = (RD_0x17)item;
                     var chat_action = item.GenerateActionView(new ActionBlockParams()
                     {
-                        players = playersNoObs.Select(ss => new SyriZa_Lib.Actions.player(ss.ID, ss.slotNumber, ss.Name, ss.gameResult)).ToList(),
+                        players = playersNoObs.Select(ss => new EvmeRa.Actions.player(ss.ID, ss.slotNumber, ss.Name, ss.gameResult)).ToList(),
                         objects = replay.replayObjects,
                         IsDebug = IsDebug,
                     });
@@ -113,7 +113,7 @@ namespace SyriZa.Model.Views
 
         }
 
-        private void setVars(SyriZa_Lib.Model.Data.Replay replay)
+        private void setVars(EvmeRa.Model.Data.Replay replay)
         {
             var mapName = FileDirectoryFunctions.GetFileNameWithoutExtension(replay.filePath);
 
@@ -169,7 +169,7 @@ namespace SyriZa.Model.Views
                 MessageBox.Show("You should download file " + srcFilePath + " first");
                 return;
             }
-            byte[] convertedBytes = SyriZa_Lib.Model.Data.Replay.Convert(srcFilePath, mapPath);
+            byte[] convertedBytes = EvmeRa.Model.Data.Replay.Convert(srcFilePath, mapPath);
             try
             {
                 string dirName = FileDirectoryFunctions.GetDirectoryName(dstFilePath);

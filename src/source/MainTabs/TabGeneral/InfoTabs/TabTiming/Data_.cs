@@ -2,9 +2,8 @@ using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic;
 using SyriZa.Properties;
 using SyriZa.Settings;
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Data.ObjectsData;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -120,7 +119,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabTiming
             ScrollPositionData_selectedTime = null;
         }
 
-        protected override void Generate(SyriZa_Lib.Model.Data.Replay replay, Replay replayView)
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             replay.FormReplayObjectsData();
             replayView.LoadTimingData(replay);

@@ -1,36 +1,20 @@
-using Gma.System.MouseKeyHook.Implementation;
-using SyriZa.Model.Dialog_Boxes;
 using SyriZa.Model.FileOrFolder;
-using SyriZa.Model.FileOrFolder.BuildFile.Archive;
-using SyriZa.Model.FileOrFolder.BuildFile.Folder;
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Threads;
 using SyriZa.Model.Views.Controls;
-using SyriZa.Model.Views.Controls.FolderViewerVM;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabAPM;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabChat;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabTiming;
-using SyriZa.Model.Views.MainTabs.TabGeneral.Search.HeatMap;
 using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site;
 using SyriZa.Model.Window;
 using SyriZa.Modules.Module_Notification;
 using SyriZa.Modules.Module_Provider.Providers.ThirdParty;
-using SyriZa.Modules.Module_UI.Controls.Page;
-using SyriZa.Modules.Module_UI.Controls.StatusBar;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa.Settings.Global.General;
 using SyriZa.Settings.Tool;
-using SyriZa.ToolProperties;
-using SyriZa_Lib.Model.Data;
-using SyriZa_Lib.Model.Parsers.Timing;
-using LiveCharts;
-using LiveCharts.Defaults;
-using LiveCharts.Wpf;
-using MapParses.War3Map;
+using EvmeRa.Model.Data;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -245,7 +229,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
         }
 
         public ReplayInfoTabsViewModel(
-            SyriZa_Lib.Model.Data.Replay replay,
+            EvmeRa.Model.Data.Replay replay,
             Replay replayView
             )
         {
@@ -393,7 +377,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
         public void SetCurrentTabId(Guid id)
             => this.id = id;
 
-        SyriZa_Lib.Model.Data.Replay replay;
+        EvmeRa.Model.Data.Replay replay;
         Replay replayView;
         Controls.FolderViewerVM.Type mode;
 
@@ -421,7 +405,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
                             replayView == null
                             )
                         {
-                            replay = new SyriZa_Lib.Model.Data.Replay(path, SyriZa_Lib.Model.Data.Replay.Mode.None);
+                            replay = new EvmeRa.Model.Data.Replay(path, EvmeRa.Model.Data.Replay.Mode.None);
                             replayView = new Replay(replay);
                         }
                     }

@@ -1,7 +1,6 @@
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Views.Generics;
 using SyriZa.Properties;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -137,7 +136,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabAPM
         }
         #endregion
 
-        protected override void Generate(SyriZa_Lib.Model.Data.Replay replay, Replay replayView)
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             data = new GraphicsView_Logic(replay);
         }

@@ -1,6 +1,5 @@
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Views.Generics;
-using SyriZa_Lib.Actions;
+using EvmeRa.Actions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,29 +6,11 @@ using SyriZa.Settings.Global;
 using SyriZa.Model.FileOrFolder;
 using SyriZa.Model.Helpers;
 using Newtonsoft.Json;
-using SyriZa.Modules.Module_StormLib;
-using SyriZa.Modules.Module_StormLib.Abstractions;
-using SyriZa.Modules.Module_Map.MapApi.Loaders.HiveApi;
-using SyriZa.Model.Views.MainTabs.TabReplays.TabLog.LogMessage;
-using SyriZa.Modules.Module_Converter.Renamers;
-using SyriZa.Modules.Module_Converter.WC3Structs;
-using SyriZa.Model.Views.MainTabs.TabReplays;
-using SyriZa.Modules.Module_Converter.WC3Structs._2.Gamemode;
-using SyriZa.Modules.Module_W3MMD;
 using Newtonsoft.Json.Linq;
-using SyriZa.Modules.Module_BattleNetApi;
 using SyriZa.Model.DB;
-using SyriZa.Model.Authorizations.Abstract;
-using SyriZa.Model.Authorizations;
-using SyriZa.Modules.Module_MainFunctions;
-using SyriZa.Modules.Module_Converter;
 using SyriZa.Properties;
-using SyriZa.Modules.Module_Cut;
-using SyriZa.Modules.Module_Cut.Cutters;
 using Newtonsoft.Json.Converters;
 using System.ComponentModel;
-using SyriZa.Modules.Module_Upload;
-using Org.BouncyCastle.Utilities.Encoders;
 
 namespace SyriZa.Model.Views.MainTabs.TabStorage.TabReplayStorage
 {

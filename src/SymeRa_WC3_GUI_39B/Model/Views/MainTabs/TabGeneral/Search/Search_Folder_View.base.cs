@@ -6,7 +6,7 @@ using SyriZa.Model.Helpers.Search;
 using SyriZa.Model.FileOrFolder;
 using SyriZa.Model.Views.MainTabs.TabGeneral.Search.Site;
 
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 using SyriZa.Properties;
 using SyriZa.Settings.Global;

@@ -4,8 +4,8 @@ using SyriZa.Model.Views.Controls;
 using SyriZa.Modules.Module_Notification;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;
@@ -529,7 +529,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
             {
                 List<NameConcatControlVM.RenameItem> temp = new List<NameConcatControlVM.RenameItem>()
                 {
-                    new NameConcatControlVM.RenameItem("replay_date", SyriZa.Properties.Resources.replay_date, Brushes.Salmon, (replay) => { return this.GetDatePart((replay as SyriZa_Lib.Model.Data.Replay)?.filePath); }, false, false),
+                    new NameConcatControlVM.RenameItem("replay_date", SyriZa.Properties.Resources.replay_date, Brushes.Salmon, (replay) => { return this.GetDatePart((replay as EvmeRa.Model.Data.Replay)?.filePath); }, false, false),
                     new NameConcatControlVM.RenameItem("Game_Length_Sec", SyriZa.Properties.Resources.Game_Length_Sec, Brushes.Tan, (replay) => { return (replay as Replay).header.gameLength; }, false, true),
                     new NameConcatControlVM.RenameItem("ReplayVersion", SyriZa.Properties.Resources.ReplayVersion, Brushes.Yellow, (replay) => { Replay r = replay as Replay; return "1." + r.header.verNumber + "." + r.header.buildNum; }, false, true),
                     new NameConcatControlVM.RenameItem("Game_Version", SyriZa.Properties.Resources.Game_Version, Brushes.PaleGoldenrod, (replay) => { Replay r = replay as Replay; ReplayVersion version = SyriZa.Settings.Global.GlobalSettings.Instance.FindVersions(r.header.verNumber, r.header.buildNum).FirstOrDefault(); return version?.patch ?? "1." + r.header.verNumber + "(" + r.header.buildNum + ")"; }, false, true),
@@ -691,11 +691,11 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
             if (!System.String.IsNullOrWhiteSpace(filePath))
             {
-                SyriZa_Lib.Model.Data.Replay replay = null;
+                EvmeRa.Model.Data.Replay replay = null;
 
                 if (fileData != null)
                 {
-                    replay = new SyriZa_Lib.Model.Data.Replay(fileData, SyriZa_Lib.Model.Data.Replay.Mode.None);
+                    replay = new EvmeRa.Model.Data.Replay(fileData, EvmeRa.Model.Data.Replay.Mode.None);
                 }
                 else
                 {
@@ -704,7 +704,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                         throw new System.Exception("File not found");
                     }
 
-                    replay = new SyriZa_Lib.Model.Data.Replay(filePath, SyriZa_Lib.Model.Data.Replay.Mode.None);
+                    replay = new EvmeRa.Model.Data.Replay(filePath, EvmeRa.Model.Data.Replay.Mode.None);
                 }
 
                 return (SyriZa.Model.Helpers.FileDirectoryFunctions.FixPathSymbols(

@@ -3,7 +3,6 @@ using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data;
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Params;
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.VSType;
 using SyriZa.Settings.Tool;
-using SyriZa.ViewModels.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
-using SyriZa.Model.Helpers.Search.StatReturnData;
-using SyriZa_Lib.Model.Data;
+using static SyriZa.Model.Helpers.Search.StatReturnData;
+using EvmeRa.Model.Data;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,6 @@
 using SyriZa.Model.Views.MainTabs;
-using SyriZa_Lib.Model.Data;
+using TabAnalytics = SyriZa.Model.Views.MainTabs.TabAnalytics;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

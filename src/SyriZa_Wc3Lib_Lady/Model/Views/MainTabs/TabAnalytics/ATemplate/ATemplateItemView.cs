@@ -1,4 +1,6 @@
 using SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate;
+using Params = SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Params;
+using Data = SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data;
 using SyriZa.Settings.Tool;
 using System.Collections.Generic;
 using System.Linq;

@@ -493,7 +493,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                                                         List<Item_File_Local> filesParse = files.Select(s =>
                                                         {
                                                             string name = FileDirectoryFunctions.GetFileName(s);
-                                                            return Item_File_Local.Create(filePath: s, path: s.Replace(f, string.Empty)
+                                                            return Item_File_Local.Create(s, s.Replace(f, string.Empty)
                                                                                                           .Replace(name, string.Empty)
                                                                                                           .TrimEnd(new char[] { '\\', '/' }));
                                                         }).Where(w => w != null)?.ToList();

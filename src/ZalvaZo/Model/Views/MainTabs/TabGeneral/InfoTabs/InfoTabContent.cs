@@ -23,6 +23,6 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
         public void GenerateData(object p1, object p2)
         => GenerateData((A) p1, (B) p2);
     }
-    public abstract class InfoTabContent_File : Model.Views.MainTabs.TabGeneral.InfoTabs.InfoTabContent<SyriZa_Lib.Model.Data.Replay, Replay> { }
+    public abstract class InfoTabContent_File : Model.Views.MainTabs.TabGeneral.InfoTabs.InfoTabContent<EvmeRa.Model.Data.Replay, Replay> { }
     public abstract class InfoTabContent_Web : Model.Views.MainTabs.TabGeneral.InfoTabs.InfoTabContent<SyriZa.Model.FileOrFolder.Item_File_Remote, SyriZa.Model.FileOrFolder.Item_File_Remote_Replay.ReplayDataFromSite> { }
 }

@@ -1,5 +1,4 @@
 using SyriZa.Model.Views;
-using SyriZa.Model.Views.Controls.SearchControls;
 using SyriZa.Modules.Module_Provider.Providers.ThirdParty;
 using SyriZa.Settings.Global;
 

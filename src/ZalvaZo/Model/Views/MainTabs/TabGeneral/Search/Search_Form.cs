@@ -13,7 +13,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
 {
     public abstract class Search_Form : OnPropertyChange, IDisposable
     {
-        protected abstract SearchItem searchItem { get; }
+        protected abstract Site.SearchItem searchItem { get; }
         public abstract FolderViewerVM.Type type { get; }
 
         protected abstract List<Item_Base> _Search(System.Threading.CancellationToken cancel, SetReportProgress DoReportProgress);
@@ -30,7 +30,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
             searchParameters request = GetRequestParams();
 
             var searchData = GlobalSettings.Instance.app.searchData;
-            searchData.Add(TS_SearchData.Create(items, searchItem?.siteName, searchItem?.sourceType ?? SearchItem.SourceType.None, request?.ToString()));
+            searchData.Add(TS_SearchData.Create(items, searchItem?.siteName, searchItem?.sourceType ?? Site.SearchItem.SourceType.None, request?.ToString()));
             GlobalSettings.Instance.app.searchData = searchData.Where(w => w != null && !string.IsNullOrWhiteSpace(w.Name)).OrderByDescending(o => o.Name?.Substring(0, 22)).Take(15).ToList();
         }
     }

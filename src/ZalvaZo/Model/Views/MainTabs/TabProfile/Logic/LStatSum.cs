@@ -5,7 +5,7 @@ using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Header;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

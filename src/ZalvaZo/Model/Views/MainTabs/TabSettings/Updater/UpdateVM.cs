@@ -1,4 +1,4 @@
-using SyriZa.Modules.Module_Provider.Providers.Provider_Update;
+using static SyriZa.Modules.Module_Provider.Providers.Provider_Update;
 using SyriZa.Model.Views.MainTabs.TabSettings;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using SyriZa.Model.Helpers;
 using System.Windows.Threading;
 using SyriZa.Model.Switcher;
 using SyriZa.Model.Views.MainTabs.TabSettings.Updater;
-using SyriZa.Modules.Module_Provider.Providers.Provider_Version;
+using static SyriZa.Modules.Module_Provider.Providers.Provider_Version;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
 

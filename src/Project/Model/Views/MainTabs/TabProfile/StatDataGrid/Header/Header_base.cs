@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 
 namespace SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Header {
     public abstract class Header_base : DataRowViewCustomConverter.IColumnID {

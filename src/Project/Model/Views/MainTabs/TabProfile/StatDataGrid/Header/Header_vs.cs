@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using SyriZa.Model.Helpers;
 using SyriZa.Settings.Global;
 

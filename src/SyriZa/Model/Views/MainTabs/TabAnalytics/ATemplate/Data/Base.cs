@@ -31,6 +31,16 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
             new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_winr_hero), "")
             )
         { }
+    }
+
+    internal class RaceWinrate : Base
+    {
+        public RaceWinrate() : base(
+            EDataType.RaceWinrate,
+            Properties.Resources.RaceWinrate,
+            new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_winr_race), "")
+            )
+        { }
 
         public static List<CBlock> Calculate(List<CBlock> data, Filter filter)
         {
@@ -39,7 +49,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
             {
                 f.maps.AsParallel().WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount).ForAll(m =>
                     {
-                        m.Value.wr_hero = new Dictionary<String, String>();
+                        m.Value.wr_race = new Dictionary<String, String>();
                         m.Value.data.GroupBy(g => g.key(Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, filter))
                         .AsParallel()
                         .WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount)
@@ -61,6 +71,27 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
                         });
                     });
                 });
+            return data;
+        }
+    }
+
+    internal class MapWinrate : Base
+    {
+        public MapWinrate() : base(
+            EDataType.MapWinrate,
+            Properties.Resources.MapWinrate,
+            new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_winr_race), "")
+            )
+        { }
+
+        public static List<CBlock> Calculate(List<CBlock> data)
+        {
+            foreach (var m in data.SelectMany(s => s.maps.Values))
+            {
+                Double totalAmount = m.data.Count;
+                Double leftTeamWin = m.data.Count(c => c.lteam.win);
+                m.wr_map = $"{(leftTeamWin * 100 / totalAmount).ToString("N1")}% ({leftTeamWin}/{totalAmount})";
+            }
             return data;
         }
     }

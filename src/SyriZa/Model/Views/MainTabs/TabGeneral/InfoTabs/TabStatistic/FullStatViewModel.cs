@@ -1,6 +1,6 @@
 using SyriZa.Model.Helpers;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -160,7 +160,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic
         {
             data = null;
         }
-        protected override void Generate(SyriZa_Lib.Model.Data.Replay replay, Replay replayView)
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             data = new FullStatViewModel_Logic(replayView, replay);
         }

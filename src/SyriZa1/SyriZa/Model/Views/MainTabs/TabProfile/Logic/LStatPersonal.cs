@@ -2,7 +2,7 @@ using SyriZa.Model.Helpers;
 using SyriZa.Model.Helpers.Search;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell;
-using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell.Cell_stat_vs_hero;
+using static SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell.Cell_stat_vs_hero;
 using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Header;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,8 @@
-using SyriZa.Model.Actions;
-using SyriZa.Model.DB.DataBase_Local_Maps;
+using static SyriZa.Model.DB.DataBase_Local_Maps;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.Map;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayers;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Model.Data;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,10 +10,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using System.Windows.Media;
-using SyriZa_Lib.Enums;
-using SyriZa_Lib.Actions;
+using EvmeRa.Actions;
 using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayers.Routes_Base;
-using SyriZa_Lib.IO.Global.Enums;
 using Newtonsoft.Json.Linq;
 using SyriZa.Model.Helpers;
 using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayers.Routes_PointLayer;
@@ -23,7 +20,7 @@ using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLa
 using System.Windows;
 using System.Windows.Controls;
 using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayers.Layer_Base;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap;
 
 namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
@@ -519,7 +516,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
         /// <summary>
         /// Обработка данных реплея
         /// </summary>
-        protected override void Generate(SyriZa_Lib.Model.Data.Replay replay, Replay.Replay replayView)
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             temp_slider = replayView.GameLengthMS;
             mapName = replay.generalInfo.Map;

@@ -1,7 +1,7 @@
 using SyriZa.Model.Helpers;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Data.ReplayObjects;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using static EvmeRa.Data.ReplayObjects;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -16,7 +16,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic
         public int slider_MaxValue { get; private set; }
         public List<Player> playersList { get; private set; }
 
-        public FullStatViewModel_Logic(Replay replayView, SyriZa_Lib.Model.Data.Replay replay)
+        public FullStatViewModel_Logic(Replay replayView, EvmeRa.Model.Data.Replay replay)
         {
             replay.FormReplayObjectsData();
 
@@ -25,7 +25,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabStatistic
             SetDatas(replay);
         }
 
-        private void SetDatas(SyriZa_Lib.Model.Data.Replay replay)
+        private void SetDatas(EvmeRa.Model.Data.Replay replay)
         {
             FULLListObjectsData = replay.GetPlayers(false).Where(w => !w.IsPC)
                 .Select(s =>

@@ -11,7 +11,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabAPM {
         public int maxReplayTime { get; private set; }
 
 
-        public GraphicsView_Logic(SyriZa_Lib.Model.Data.Replay replay)
+        public GraphicsView_Logic(EvmeRa.Model.Data.Replay replay)
         {
             this.playersList = replay.GetPlayers(false).Where(w => !w.IsPC).Select(s => new PlayerColoring(SyriZa.Model.Helpers.Converters.GetColorBrush(s.ColorCode, s.IsObs), s.timeslots) { ID = s.ID, Name = s.Name }).ToList();
             this.graphData = playersList.SelectMany(sm => sm.timeslots.Select(s => new GraphicData(s.playerId, s.timeline, s.time_increment, s.actions.Count(w => w.isAPM)))).GroupBy(g => g.playerId).ToDictionary(d => d.Key, d => d.ToList());

@@ -1,4 +1,3 @@
-using SyriZa.Actions.Local;
 
 using System;
 using System.Collections.Generic;
@@ -11,13 +10,11 @@ using System.Windows.Media;
 
 using SyriZa.Settings.Global;
 
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 
-using Utilities = SyriZa.Model.Helpers.Utilities;
 using SyriZa.Properties;
-using Paths = SyriZa.Model.Helpers.Paths;
 using SyriZa.Modules.Module_Notification;
 using SyriZa.Model.Helpers;
 
@@ -404,8 +401,8 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo {
             playersData = null;
             mapPreview = null;
         }
-        SyriZa_Lib.Model.Data.Replay replay;
-        protected override void Generate(SyriZa_Lib.Model.Data.Replay replay, Replay replayView)
+        EvmeRa.Model.Data.Replay replay;
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             try {
                 this.replay = replay;

@@ -1,8 +1,7 @@
-using SyriZa_Lib.Actions;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Actions;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using System.Windows.Controls;
-using Utilites = SyriZa.Model.Helpers.Utilities;
 using SyriZa.Properties;
 using static SyriZa.Model.FileOrFolder.Item_File_Remote_Replay;
 

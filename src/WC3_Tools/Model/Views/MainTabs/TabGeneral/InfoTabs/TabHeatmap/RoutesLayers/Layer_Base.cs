@@ -1,5 +1,5 @@
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.Map;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using System.Collections.Generic;
 using static SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayers.Routes_Base;
 

@@ -1,6 +1,6 @@
 using SyriZa.Model.Helpers;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -59,7 +59,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabChat
             chat = null;
         }
 
-        protected override void Generate(Replay replay, SyriZa.Model.Data.Replay replayView)
+        protected override void Generate(EvmeRa.Model.Data.Replay replay, Replay replayView)
         {
             players = replay.GetPlayers(true);
             chat = replay.GetChatData().Select(s => { return new ChatItem(s, this.players);}).ToList();

@@ -1,7 +1,6 @@
-using SyriZa.Model.Enums;
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.Map;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;

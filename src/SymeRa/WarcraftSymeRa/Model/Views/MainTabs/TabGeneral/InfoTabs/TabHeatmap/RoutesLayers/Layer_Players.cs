@@ -1,6 +1,6 @@
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.Map;
-using SyriZa_Lib.Data.Model;
+using EvmeRa.Data.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

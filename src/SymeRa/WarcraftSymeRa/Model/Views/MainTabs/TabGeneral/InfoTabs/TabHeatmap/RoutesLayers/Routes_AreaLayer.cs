@@ -1,7 +1,4 @@
-using SyriZa.Model.Data;
-using SyriZa.Model.Enums;
 using SyriZa.Model.Helpers;
-using SyriZa.Model.Utility;
 using SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.Map;
 using System;
 using System.Collections.Generic;

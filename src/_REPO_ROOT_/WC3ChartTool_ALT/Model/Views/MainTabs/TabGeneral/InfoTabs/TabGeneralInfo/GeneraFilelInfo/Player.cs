@@ -1,8 +1,8 @@
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Profiles;
 using SyriZa.Settings.Global;
-using SyriZa_Lib.Data.Model;
-using SyriZa_Lib.Model.Data;
+using EvmeRa.Data.Model;
+using EvmeRa.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -17,7 +17,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneraF
         private GameResult? _gameResult = null;
         private ObservableCollection<ProfileSource_Base> _url = null;
 
-        private SyriZa_Lib.Data.Model.Player data;
+        private EvmeRa.Data.Model.Player data;
 
         public int slotNumber { get { return data.slotNumber; } }
 
@@ -114,7 +114,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneraF
 
         public string gameResult { get { return (_gameResult == null) ? null : _gameResult.ToString(); } }
 
-        public Player(SyriZa_Lib.Data.Model.Player data, GameResult? gameResult, bool SetUrls)
+        public Player(EvmeRa.Data.Model.Player data, GameResult? gameResult, bool SetUrls)
         {
             if (data == null)
                 throw new NullReferenceException("Player Data is empty");

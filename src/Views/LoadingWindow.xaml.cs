@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace SyriZa
+{
+    public partial class LoadingWindow : Window
+    {
+        public LoadingWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
