@@ -29,8 +29,8 @@ namespace SyriZa.Modules.Module_Provider.Providers
         #endregion
 
 
-        public string url_server => "https://api.replaytool.example/v1";
-        private string url_sourceforge = "https://sourceforge.net/projects/wc3symerafiles/files";
+        public string url_server => System.Configuration.ConfigurationManager.AppSettings["url_server"];
+        private string url_sourceforge = System.Configuration.ConfigurationManager.AppSettings["url_files"];
         private HttpClient client;
         private DateTime? lastcheck;
         private bool lastresult;
