@@ -180,7 +180,7 @@ namespace EvmeRa.Data
                     case GameResult.LoseButStay:
                         if (isTeam)
                         {
-                            var target = players.Where(c => c.team != saver.team).FirstOrDefault();
+                            var target = players_noObs.Where(c => c.team != saver.team).FirstOrDefault();
                             if (target != null)
                             {
                                 return target.team;
@@ -190,7 +190,7 @@ namespace EvmeRa.Data
                     case GameResult.Left:
                         if (isTeam)
                         {
-                            var target = players.Where(c => c.team != saver.team).FirstOrDefault();
+                            var target = players_noObs.Where(c => c.team != saver.team).FirstOrDefault();
                             if (target != null)
                             {
                                 return target.team;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace EvmeRa.Data
 {
@@ -54,6 +55,11 @@ namespace EvmeRa.Data
 
         internal byte[] Serialize()
         {
+            if (data == null && players_sud_data.Count > 0)
+            {
+                data = players_sud_data.SelectMany(s => s.Serialize()).ToArray();
+                size = (uint)data.Length;
+            }
             using (MemoryStream ms = new MemoryStream())
             {
                 using (BinaryWriter bw = new BinaryWriter(ms))

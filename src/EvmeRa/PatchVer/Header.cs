@@ -96,7 +96,7 @@ public class Header
         {
             case 64u:
                 binaryWriter.Write(t1);
-                binaryWriter.Write(verNumber);
+                binaryWriter.Write((ushort)verNumber);
                 break;
             case 68u:
                 binaryWriter.Write(sd_varId?.content);

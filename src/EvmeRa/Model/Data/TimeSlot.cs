@@ -28,7 +28,7 @@ namespace EvmeRa.Model.Data
 
             size = length + 3;
 
-            List<ActionBlock> acts = new List<ActionBlock>();
+            List<ActionBlock> acts = actions;
             using (MemoryStream ms = new MemoryStream(reader.ReadBytes(length)))
             {
                 using (BinaryReader r = new BinaryReader(ms))
@@ -51,7 +51,6 @@ namespace EvmeRa.Model.Data
                 (acts.Find(f => f is x18) as x18).SetObjects(objs);
             }
 
-            actions.AddRange(acts);
         }
 
         private ActionBlock ParseAction(BinaryReader reader)
