@@ -26,7 +26,7 @@ public class JobTests
         var p = r.GetPlayers(true);
         Assert.Equal(new[] { "Alice", "Obs", "Bob" }, p.Select(x => x.Name));
         Assert.Equal(new Race?[] { Race.Human, null, Race.Random }, p.Select(x => x.race));
-//TMP        Assert.Equal(Race.Orc, p[2].randomrace);
+        Assert.Equal(Race.Orc, p[2].randomrace);
         Assert.Equal(new[] { GameResult.Win, GameResult.LeftObs, GameResult.LeftLost }, p.Select(x => x.gameResult));
         Assert.Equal(new[] { (0, GameResult.Win), (12, GameResult.None), (1, GameResult.Lose) }, r.teams.Select(t => (t.team, t.gameResult.Value)));
         Assert.Equal(new[] { false, true, false }, p.Select(x => x.IsObs));

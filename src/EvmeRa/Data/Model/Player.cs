@@ -333,7 +333,7 @@ namespace EvmeRa.Data.Model
                 {
                     for (int i = 1; i < actHERO.Count; i++)
                     {
-                        if (actHERO[1].timeline - actHERO[i].timeline < 50000)
+                        if (actHERO[i].timeline - actHERO[0].timeline < 50000)
                             _hero = actHERO[i].data.hero;
                         else break;
 
