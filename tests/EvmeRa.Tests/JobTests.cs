@@ -22,7 +22,7 @@ public class JobTests
     [Fact]
     public void FullParse()
     {
-        var r = new Replay(Sample().Save("EvmeRa-sample.w3g"));
+        var r = new Replay(Sample().Save("sample"));
         var p = r.GetPlayers(true);
         Assert.Equal(new[] { "Alice", "Obs", "Bob" }, p.Select(x => x.Name));
         Assert.Equal(new Race?[] { Race.Human, null, Race.Random }, p.Select(x => x.race));
@@ -74,7 +74,7 @@ public class JobTests
     [Fact]
     public void NotAReplay()
     {
-        string path = Path.GetTempFileName();
+        string path = Path.Combine(Path.GetTempPath(), "EvmeRa-not-a-replay.w3g");
         File.WriteAllText(path, "just some text, not a replay");
         Assert.Throws<NotReplayException>(() => new Replay(path));
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
 using EvmeRa;
 using EvmeRa.Model.Data;
@@ -117,10 +118,10 @@ public class ReplayWriter
         });
     }
 
-    /// <summary>Writes the replay to a file in the temp folder and returns its path.</summary>
-    public string Save(string name = null)
+    /// <summary>Writes the replay to EvmeRa-{name}.w3g in the temp folder (by default named after the calling test) and returns its path.</summary>
+    public string Save([CallerMemberName] string name = null)
     {
-        string path = Path.Combine(Path.GetTempPath(), name ?? Guid.NewGuid() + ".w3g");
+        string path = Path.Combine(Path.GetTempPath(), "EvmeRa-" + name + ".w3g");
         File.WriteAllBytes(path, ToBytes());
         return path;
     }
