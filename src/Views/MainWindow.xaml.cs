@@ -43,7 +43,10 @@ namespace SyriZa
                 (vm.SelectedMainTabItem?.content as GeneralVM)?.ScrollToFile(new SearchTemplateVM.CmdParams(path, FileDirectoryFunctions.GetDirectoryName(path)));
             };
             if (!string.IsNullOrWhiteSpace(filePath))
+            {
                 app.uiControl.parseAndShowReplayDataInTab(filePath);
+                if (tab != MainTabItem.MainTabType.NONE) app.uiControl.selectMainTab(tab);
+            }
 
             Closing += (s, e) =>
             {

@@ -5,10 +5,10 @@ using Newtonsoft.Json;
 
 namespace SyriZa.Model.DB
 {
-    /// <summary>The store of the settings objects: one JSON file each, under Documents\SyriZa\Settings.</summary>
+    /// <summary>The store of the settings objects: one JSON file each, Documents\SyriZa\{name}.json (beside the legacy files Settings_Base falls back on).</summary>
     public class DataBase_Settings
     {
-        static string folder => FileDirectoryFunctions.PathCombine(GlobalSettings.documentsFolderPath, "Settings");
+        static string folder => GlobalSettings.documentsFolderPath;
 
         public T Load<T>(string name) where T : class
         {

@@ -354,7 +354,7 @@ namespace SyriZa.LoadingScreen.Model
                 {
 
                     if (startSwitcherSettings & openSettings)
-                        Restart();
+                        Restart(filePath);
 
                     close?.Invoke();
 
@@ -397,11 +397,11 @@ namespace SyriZa.LoadingScreen.Model
                     : Resources.mode_local);
         }
 
-        private void Restart()
+        private void Restart(string filePath)
         {
             var startInfo = Process.GetCurrentProcess().StartInfo;
             startInfo.FileName = System.Windows.Forms.Application.ExecutablePath;
-            startInfo.Arguments = "-tab";
+            startInfo.Arguments = $"-tab \"{filePath}\"";
             Process.Start(startInfo);
 
             System.Threading.Thread.Sleep(3000);

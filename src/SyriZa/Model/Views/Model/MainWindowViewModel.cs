@@ -69,6 +69,7 @@ namespace SyriZa.Model.Views
                 if (_SelectedLanguage != null)
                 {
                     RegistryOperations.SetToolStartUpParam(RegistryOperations.StartUpParamType.lang, _SelectedLanguage.code);
+                    GlobalSettings.Instance.app.Save();
 
                     Application.Restart(); Process.GetCurrentProcess().Kill();
                 }

@@ -1,4 +1,5 @@
 using SyriZa.Model.Helpers;
+using SyriZa.Model.Views.MainTabs.TabSettings.Modules;
 using SyriZa.Model.Views.MainTabs.TabSettings.Updater;
 using SyriZa.Properties;
 using SyriZa.Settings.Global;
@@ -27,7 +28,8 @@ namespace SyriZa.Model.Views.MainTabs.TabSettings
         public SettingsVM()
         {
             listSettings = new ObservableCollection<SettingTab>(){
-                new SettingTab(Resources.settings_update, new UpdateVM())
+                new SettingTab(Resources.settings_update, new UpdateVM()),
+                new SettingTab(Resources.ModulesTab, new ModulesVM())
             };
             selectedSettings = listSettings.FirstOrDefault();
         }

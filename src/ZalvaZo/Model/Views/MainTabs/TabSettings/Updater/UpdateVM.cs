@@ -122,6 +122,7 @@ namespace SyriZa.Model.Views.MainTabs.TabSettings.Updater
                                 FileDirectoryFunctions.FileCopy(from_file, to_file);
                             }
                         }
+                        GlobalSettings.Instance.app?.Save();
                         System.Windows.Forms.Application.Restart();
                         System.Diagnostics.Process.GetCurrentProcess().Kill();
                     }
