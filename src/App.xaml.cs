@@ -33,11 +33,13 @@ namespace SyriZa
             GlobalSettings.Instance.modules.CreateModule_Notification(null);
 
             var loading = new LoadingWindow();
-            var vm = new LoadingScreenVM(() => Dispatcher.BeginInvoke(new System.Action(() =>
+            bool closed = false;
+            loading.Closed += (s, a) =>
             {
-                loading.Close();
-                if (Windows.Count == 0) Shutdown();
-            })));
+                closed = true;
+                if (!Windows.OfType<Window>().Any(w => w != loading)) Shutdown();
+            };
+            var vm = new LoadingScreenVM(() => Dispatcher.BeginInvoke(new System.Action(() => { if (!closed) loading.Close(); })));
             loading.DataContext = vm;
             loading.Show();
             vm.Start(command, filePath);

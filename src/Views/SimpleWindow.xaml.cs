@@ -1,4 +1,5 @@
 using SyriZa.Model.Window;
+using System.Linq;
 using System.Windows;
 
 namespace SyriZa
@@ -10,7 +11,7 @@ namespace SyriZa
         {
             InitializeComponent();
             DataContext = new SimpleWindowVM(title, content);
-            Closed += (s, e) => { if (Application.Current.Windows.Count == 0) Application.Current.Shutdown(); };
+            Closed += (s, e) => { if (!Application.Current.Windows.OfType<Window>().Any(w => w != this)) Application.Current.Shutdown(); };
         }
     }
 }
