@@ -113,7 +113,7 @@ namespace SyriZa.Model.Profiles {
             this.player_name = player_name;
         }
         protected override bool CheckData() {
-            if ( !string.IsNullOrWhiteSpace( Settings.Global.GlobalSettings.Instance.db_Remote_Common?.CheckProfile( player_name ) ) ) {
+            if ( !string.IsNullOrWhiteSpace( guid = Settings.Global.GlobalSettings.Instance.db_Remote_Common?.CheckProfile( player_name ) ) ) {
                 return true;
             }
 

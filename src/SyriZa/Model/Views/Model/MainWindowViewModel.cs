@@ -535,6 +535,12 @@ namespace SyriZa.Model.Views
                 { new MainTabItem (MainTabItem.MainTabType.GENERAL_HISTORY,"grs1", Properties.Resources.histsearch ,Properties.Resources.RecentSearches,Properties.Resources.desc_General_SearchHistory,
                 new GeneralVM(),1)
                 { } },
+                { new MainTabItem (MainTabItem.MainTabType.PROFILE,"grs0", Properties.Resources.profile1 ,Properties.Resources.Profile,Properties.Resources.desc_Profile,
+                new MainTabs.TabProfile.ProfileVM()) },
+                { new MainTabItem (MainTabItem.MainTabType.ANALYSIS,"grs0", Properties.Resources.analysis ,Properties.Resources.analytics,Properties.Resources.desc_analytics,
+                new MainTabs.TabAnalytics.AnalyticsVM()) },
+                { new MainTabItem (MainTabItem.MainTabType.ANALYSIS_TEMPLATE,"grs1", Properties.Resources.analysis ,Properties.Resources.analytics_templates,Properties.Resources.desc_analytics_templates,
+                new MainTabs.TabAnalytics.ATemplate.ATemplateVM(),1) },
                 { new MainTabItem (MainTabItem.MainTabType.RENAME,"grs0", Properties.Resources.rename_w ,Properties.Resources.AutoRename,Properties.Resources.desc_AutoRename,
                 new RenameViewModel() ) },
 

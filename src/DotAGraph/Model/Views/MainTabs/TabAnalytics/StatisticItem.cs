@@ -68,8 +68,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
             if (hasMap)
                 columnHeaders.Add("Maps", new DisplayObject("Maps", SyriZa.Properties.Resources.Map));
-            if (!isTab)
-                data.ForEach(f =>
+            data.ForEach(f =>
                 {
                     var accessories = "";
                     var img = CreateHeader(ref accessories, f.header);
@@ -114,6 +113,11 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
                                 new DrawObject(s.Value)
                             }));
                         }).ToArray()));
+                    }
+                    foreach (var h in new[] { f.Value.wr_hero, f.Value.wr_hero_eff }.Where(w => w?.Count > 0))
+                    {
+                        images.Add(string.Join(Environment.NewLine, h.Select(s => $"{s.Value}: {s.Key}")));
+                        texts.Add((string)images.Last());
                     }
                     rows[f.Key].Add(i.header, new DisplayObject(i.header, ImageHelper.DrawVerticalImage(System.Windows.Media.AlignmentX.Left, images.Select(s => new DrawObject(s)).ToArray()), string.Join(Environment.NewLine, texts)));
                 });
@@ -172,7 +176,13 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
         private DrawObject DrawRaces(string races, out string tooltip)
         {
-            var racies = races.Split(new[] { Replay_PreData.delimeter_player }, StringSplitOptions.None).Select(s => (Race)Enum.Parse(typeof(Race), s)).ToList();
+            var codes = races.Split(new[] { Replay_PreData.delimeter_player, Replay_PreData.delimeter_player_hero }, StringSplitOptions.None);
+            if (codes.Any(s => !Enum.TryParse(s, out Race _))) // Hero VS: коды героев
+            {
+                tooltip = "[" + string.Join(" ", codes) + "]";
+                return new DrawObject(ImageHelper.DrawHorizontalImage(codes.Select(s => new DrawObject(ImageHelper.GetIconImg(s), 25)).ToArray()));
+            }
+            var racies = codes.Select(s => (Race)Enum.Parse(typeof(Race), s)).ToList();
             tooltip = "[" + string.Join(" ", racies.Select(s => Converters.GetRaceShortName(s))) + "]";
             return new DrawObject(ImageHelper.DrawHorizontalImage(racies.Select(s => new DrawObject(GlobalSettings.Instance.races[s], 25)).ToArray()));
         }

@@ -95,7 +95,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
         private FolderWatcherItem<FolderWatcherItem<object>.FolderWatcherItem_Extention> CreateFolderWatcherItem(string path)
         {
 
-            var vm = new FolderWatcherItem<FolderWatcherItem<object>.FolderWatcherItem_Extention>(Properties.Resources.SelectReplaysFolder, path, null,() => folders?.Select(s => s.folderWatcher?.path).Where(w => !string.IsNullOrEmpty(w)).ToList(), null, new FolderWatcherItem<object>.FolderWatcherItem_Extention());
+            var vm = new FolderWatcherItem<FolderWatcherItem<object>.FolderWatcherItem_Extention>(Properties.Resources.SelectReplaysFolder, path, null,() => folders?.Select(s => s.folderWatcher?.path).Where(w => !string.IsNullOrEmpty(w)).ToList(), SaveFolders, new FolderWatcherItem<object>.FolderWatcherItem_Extention());
             vm.folderWatcher.UpdateSubfolders(true);
             return vm;
         }
@@ -260,6 +260,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
                     cancel?.Dispose();
                     cancel = new CancellationTokenSource();
 
+                    List<Helpers.Statistic.Model.ReplayStatisticInfo> matchups = null;
                     bwProceedStat.DoWork += (ss, e) =>
                     {
 
@@ -271,7 +272,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
                         {
                             gameLength = this.gameLength,
                             game_type = selectedGameType.value,
-                            player_accounts = new List<string>() { "SamplePlayer#1000" },
+                            player_accounts = TabProfile.ProfileVM.Names(GlobalSettings.Instance.app.profileData.accounts),
                             race_fact = true,
                         };
 
@@ -288,6 +289,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
                               return Replay_PreData.Create(s.filePath, filter);
                           }).Where(w => w != null).ToList();
+                        matchups = data.Select(d => new Helpers.Statistic.Model.ReplayStatisticInfo(d.replayPath, d.map, d.teams)).ToList();
 
 
                         if (files.Count > 0)
@@ -296,7 +298,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
                             bwProceedStat.ReportProgress(50, "Расчет статистики");
 
-                            templates.ToList().AsParallel().WithDegreeOfParallelism(GlobalSettings.Instance.ProcessCount).ForAll((f) =>
+                            templates.ToList().ForEach((f) =>
                                  {
                                      f.Calculate(filter, cancel.Token, data);
                                  });
@@ -312,7 +314,8 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
                     bwProceedStat.RunWorkerCompleted += (s, e) =>
                     {
                         InProcess = false;
-                        createTab?.Invoke(templates?.Where(w => w.result_items != null).Select(f => new ATabStatisticVM(f.title, f.result_items, f.isTab)));
+                        createTab?.Invoke(templates?.Where(w => w.result_items?.Count > 0).Select(f => (IATab)new ATabStatisticVM(f.title, f.result_items, f.isTab))
+                            .Concat(matchups?.Count > 0 ? new IATab[] { new ATabMatchupVM(matchups, true) } : new IATab[0]));
                     };
                     bwProceedStat?.RunWorkerAsync();
                 }

@@ -171,7 +171,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
             {
                 return new WizardCommand<string>(p =>
                 {
-                    GlobalSettings.Instance.app.uiControl.selectMainTab?.Invoke(MainTabItem.MainTabType.GENERAL);
+                    GlobalSettings.Instance.app.uiControl.selectMainTab?.Invoke(MainTabItem.MainTabType.GENERAL_LOCAL);
                     GlobalSettings.Instance.app.uiControl.parseAndShowReplayDataInTab?.Invoke(p);
                 });
             }

@@ -8,7 +8,7 @@ using SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Header;
 
 namespace SyriZa.Model.Views.MainTabs.TabProfile {
     public abstract class ProfileTab_Base : OnPropertyChange {
-        protected LStatBase factory;
+        protected internal LStatBase factory;
         private DataView _data;
 
         public DataView data {

@@ -24,7 +24,7 @@ namespace SyriZa.Model.Helpers.Statistic.Model
             this.players = players;
             this.key_race_selected = string.Join(TabAnalytics.Replay_PreData.delimeter_player, from s in players select s.GetRace(false) into o orderby o select o);
             this.key_race_fact = string.Join(TabAnalytics.Replay_PreData.delimeter_player, from s in players select s.GetRace(true) into o orderby o select o);
-            this.key_hero = string.Join(TabAnalytics.Replay_PreData.delimeter_player, from s in players select s.h_key_codes into o orderby o select o);
+            this.key_hero = string.Join(TabAnalytics.Replay_PreData.delimeter_player, from s in players select s.h_key_codes.Replace("_", TabAnalytics.Replay_PreData.delimeter_player_hero) into o orderby o select o);
             this.h_key = (players?.Count ?? 0) > 0 ?
                 new HeroesGroupData(string.Join(TabAnalytics.Replay_PreData.delimeter_player_hero,
                     (from s1 in players select s1.h_key_codes into o orderby o select o).ToList()),

@@ -30,7 +30,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
             progress = 10;
 
-            result_td = Data.Map.Calculate(data.GroupBy(g => setting.data.Contains(Data.EDataType.Map) ? g.key(setting.vs_left, setting.vs_right, filter, personal) : string.Empty).Select(s =>
+            result_td = Data.Map.Calculate(data.GroupBy(g => { var k = g.key(setting.vs_left, setting.vs_right, filter, personal); return setting.data.Contains(Data.EDataType.Map) ? k : string.Empty; }).Select(s =>
             {
                 return new CBlock(s.Key, s.ToList());
             }).ToList());
@@ -40,6 +40,12 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
             if (setting.data.Contains(Data.EDataType.RaceWinrate))
                 result_td = Data.RaceWinrate.Calculate(result_td, filter);
+
+            if (setting.data.Contains(Data.EDataType.HeroCombWinrate))
+                result_td = Data.HeroCombWinrate.Calculate(result_td);
+
+            if (setting.data.Contains(Data.EDataType.HeroEfficiency))
+                result_td = Data.HeroEfficiency.Calculate(result_td);
 
             progress = 20;
             isTab = !setting.param.Contains(Params.EParamsType.Comparation);
@@ -64,6 +70,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
         public string wr_map;
         public Dictionary<string, string> wr_race;
         public Dictionary<string, string> wr_hero;
+        public Dictionary<string, string> wr_hero_eff;
         public List<Replay_PreData> data;
 
         public CBlock_Maps(IEnumerable<Replay_PreData> data)

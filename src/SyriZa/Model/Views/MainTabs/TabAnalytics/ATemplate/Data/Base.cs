@@ -31,6 +31,25 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
             new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_winr_hero), "")
             )
         { }
+
+        // Сочетания героев на карте: процент побед или эффективность (SByHero)
+        public static List<CBlock> Calculate(List<CBlock> data, Boolean efficiency = false)
+        {
+            foreach (var m in data.SelectMany(s => s.maps.Values))
+            {
+                var rows = Helpers.Statistic.SByHero.Calculate(m.data.Select(d => new Helpers.Statistic.Model.ReplayStatisticInfo(d.replayPath, d.map, d.teams)).ToList())
+                    .SelectMany(s => s.heroesRow).GroupBy(g => String.Join(" + ", g.heroesPerTeam.Select(p => String.Join(", ", p.Select(h => h.name)))));
+                if (efficiency)
+                    m.wr_hero_eff = rows.OrderByDescending(o => o.First().efficiency_value).ToDictionary(d => d.Key, d => d.First().efficiency);
+                else
+                    m.wr_hero = rows.OrderByDescending(o => o.Sum(s => s.games)).ToDictionary(d => d.Key, d =>
+                    {
+                        Double totalAmount = d.Sum(s => s.games), win = d.Sum(s => s.wins);
+                        return $"{(win * 100 / totalAmount).ToString("N1")}% ({win}/{totalAmount})";
+                    });
+            }
+            return data;
+        }
     }
 
     internal class RaceWinrate : Base
@@ -51,9 +70,8 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
                     {
                         m.Value.wr_race = new Dictionary<String, String>();
                         m.Value.data.GroupBy(g => g.key(Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, filter))
-                        .AsParallel()
-                        .WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount)
-                        .ForAll(g =>
+                        .ToList()
+                        .ForEach(g =>
                         {
                             String[] temp = g.Key.Split(new string[] { Replay_PreData.delimeter_vs }, StringSplitOptions.None);
                             List<Replay_PreData> d = g.ToList();
@@ -104,6 +122,8 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
             new ATemplateItemContent(ImageHelper.ConvertBitmapToBitmapSource(Properties.Resources.at_eff_hero), "")
             )
         { }
+
+        public static List<CBlock> Calculate(List<CBlock> data) => HeroCombWinrate.Calculate(data, true);
     }
 
     internal class Map : Base
