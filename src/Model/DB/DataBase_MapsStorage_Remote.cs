@@ -29,7 +29,7 @@ namespace SyriZa.Model.DB
             var maps = new List<MapItem>();
             using (var cmd = new SQLiteCommand("SELECT checksum, checksum2, checksum3, hash, version, size FROM Maps WHERE checksum = @checksum OR lower(checksum2) = lower(@alter) OR lower(checksum3) = lower(@alter)", conn))
             {
-                cmd.Parameters.AddWithValue("@checksum", checksum);
+                cmd.Parameters.AddWithValue("@checksum", (long)checksum);
                 cmd.Parameters.AddWithValue("@alter", alter_checksum ?? string.Empty);
                 using (var rdr = cmd.ExecuteReader())
                     while (rdr.Read())

@@ -242,7 +242,7 @@ where id=@id", conn))
                     cmd.ExecuteNonQuery();
                 }
 
-                using (SQLiteCommand cmd = new SQLiteCommand(@"update ReplayStorage set stat_file='Dublicate' where hash in (select hash from ReplayStorage group by hash having count(1)>1)", conn))
+                using (SQLiteCommand cmd = new SQLiteCommand(@"update ReplayStorage set stat_file='Dublicate' where lower(hash) in (select lower(hash) from ReplayStorage group by lower(hash) having count(1)>1)", conn))
                 {
                     cmd.ExecuteNonQuery();
                 }

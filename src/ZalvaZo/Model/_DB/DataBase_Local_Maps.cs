@@ -75,23 +75,26 @@ namespace SyriZa.Model.DB
                 if (item != null)
                 {
                     string hash = string.Empty;
-                    using (SQLiteCommand comm = new SQLiteCommand("select id,hash from MapsStorage where path=@path", conn))
+                    int id = 0;
+                    using (SQLiteCommand comm = new SQLiteCommand("select id,hash from MapsStorage where lower(path)=lower(@path)", conn))
                     {
                         comm.Parameters.Add(new SQLiteParameter("@path", item.filePath));
                         using (SQLiteDataReader rdr = comm.ExecuteReader())
                         {
                             while (rdr.Read())
                             {
-                                int id = Convert.ToInt32(rdr["id"]);
+                                id = Convert.ToInt32(rdr["id"]);
                                 hash = Convert.ToString(rdr["hash"]);
                             }
                         }
                     }
                     if (hash != item.hash)
                     {
-                        using (SQLiteCommand comm = new SQLiteCommand("insert into MapsStorage(hash,dtmod,path,data,folder,stat_file,stat_server,sizeMB,name) values(@hash,@dtmod,@path,@data,@folder,@stat_file,@stat_server,@sizeMB,@name)", conn))
+                        using (SQLiteCommand comm = new SQLiteCommand(id > 0 ? "update MapsStorage set hash=@hash,dtmod=@dtmod,path=@path,data=@data,folder=@folder,stat_file=@stat_file,stat_server=@stat_server,sizeMB=@sizeMB,name=@name where id=@id"
+                            : "insert into MapsStorage(hash,dtmod,path,data,folder,stat_file,stat_server,sizeMB,name) values(@hash,@dtmod,@path,@data,@folder,@stat_file,@stat_server,@sizeMB,@name)", conn))
                         {
                             comm.Parameters.Clear();
+                            comm.Parameters.Add(new SQLiteParameter("@id", id));
                             comm.Parameters.Add(new SQLiteParameter("@hash", item.hash));
                             comm.Parameters.Add(new SQLiteParameter("@dtmod", item.fileModDate?.Ticks ?? 0));
                             comm.Parameters.Add(new SQLiteParameter("@path", item.filePath));

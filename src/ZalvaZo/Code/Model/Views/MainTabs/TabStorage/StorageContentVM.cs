@@ -106,7 +106,8 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                 path,
                 id => RemoveFolder(id),
                 () => { return storageData.default_folders?.Where(w => !string.IsNullOrEmpty(w))?.ToList(); },
-                custom: new ParseProcess()
+                () => { SaveFolders(); ShowData(true); },
+                new ParseProcess()
             );
 
             folder.folderWatcher.UpdateSubfolders(true);
@@ -318,7 +319,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                     {
                         InShowProcess = false;
 
-                        originalItems = temp.GroupBy(g => g.hash).Select(ss => new StorageItem(ss.ToList()))?.ToList();
+                        originalItems = temp.GroupBy(g => g.hash?.ToLower()).Select(ss => new StorageItem(ss.ToList()))?.ToList();
                         Filter();
 
                         OnPropertyChanged("CountTotal");
@@ -500,7 +501,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
 
                                                         List<Item_File_Local> errorFiles = filesParse.Where(w => exists.Find(ff => ff.fileStatus == Item_File_Local.FileStatus.Error && w.hash == ff.hash) != null).ToList();
 
-                                                        List<Item_File_Local> newFiles = filesParse.Where(w => exists.Find(ff => w.filePath == ff.filePath || w.hash == ff.hash) == null).ToList();
+                                                        List<Item_File_Local> newFiles = filesParse.Where(w => exists.Find(ff => w.filePath == ff.filePath && w.fileModDate == ff.fileModDate || w.hash == ff.hash) == null).ToList();
 
                                                         if (IsIScan && !GlobalSettings.Instance.app.closing && !parse_cancel.Token.IsCancellationRequested) { } else { parse_cancel?.Cancel(); return; }
 
