@@ -42,7 +42,7 @@ namespace SyriZa
                 vm.SelectedMainTabItem = vm.mainTabs.FirstOrDefault();
                 (vm.SelectedMainTabItem?.content as GeneralVM)?.ScrollToFile(new SearchTemplateVM.CmdParams(path, FileDirectoryFunctions.GetDirectoryName(path)));
             };
-            if (!string.IsNullOrWhiteSpace(filePath))
+            if (!string.IsNullOrWhiteSpace(filePath) && tab == MainTabItem.MainTabType.NONE)
                 app.uiControl.parseAndShowReplayDataInTab(filePath);
 
             Closing += (s, e) =>

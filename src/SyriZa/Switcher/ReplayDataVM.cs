@@ -170,7 +170,7 @@ namespace SyriZa.Switcher
 
 			if (nwg)
             {
-                List<VersionItem> list = versions.Where(w => NE_vers.Contains(w.version)).ToList();
+                List<VersionItem> list = versions.Where(w => NE_vers.Contains(w?.version)).ToList();
                 if (list.Count > 0) versions = list;
             }
 

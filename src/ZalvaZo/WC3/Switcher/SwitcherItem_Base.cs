@@ -47,7 +47,7 @@ namespace SyriZa.Switcher
 
         public static SwitcherItem_Base Create(string version, bool nwg)
         {
-            Version v = new Version(version);
+            Version v = version == null ? null : new Version(version);
 
             if (nwg && v != null && v <= v129NE)
             {
@@ -189,7 +189,10 @@ namespace SyriZa.Switcher
 
             using (Parser mpq = new Parser())
             {
-                mpq.LoadArchive(mpqPath);
+                if (!mpq.LoadArchive(mpqPath))
+                {
+                    throw new SwitcherNoParamException(SyriZa.Properties.Resources.switcher_updateMPQ);
+                }
 
                 MPQData data = LoadMPQFiles(mpqPath);
 

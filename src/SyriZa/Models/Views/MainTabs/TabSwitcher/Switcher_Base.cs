@@ -78,7 +78,17 @@ namespace SyriZa.Model.Views.MainTabs.TabSwitcher
                 OnPropertyChanged("selectedTargetVersionType");
             }
         }
-        public WatcherBase<object> gameFolder { get; set; }
+        WatcherBase<object> _gameFolder;
+        public WatcherBase<object> gameFolder
+        {
+            get => _gameFolder;
+            set
+            {
+                _gameFolder = value;
+                savedGameFolder = value?.path;
+                SetCurrentVersion(value?.path);
+            }
+        }
         public FileWatcher mpqFile { get; set; }
         public string version_current
         {
@@ -134,6 +144,7 @@ namespace SyriZa.Model.Views.MainTabs.TabSwitcher
             {
                 mpqChanged(p);
             }, WatcherMode.All, p => mpqChanged(p));
+            if (!string.IsNullOrWhiteSpace(savedMPQFile)) mpqChanged(savedMPQFile);
         }
 
         protected void SetCurrentVersion(string path)
@@ -167,7 +178,6 @@ namespace SyriZa.Model.Views.MainTabs.TabSwitcher
                     }
                 }
             }
-            else
             {
                 GlobalSettings.Instance.modules.notification.Notify(new NotificationItem(NotificationItem.NotificationType.error, tab_type_name + ": " + Properties.Resources.switcher_updateMPQ, NotificationItem.DisplayMode.both));
             }
