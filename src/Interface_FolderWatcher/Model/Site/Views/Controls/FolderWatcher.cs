@@ -25,6 +25,7 @@ namespace SyriZa.Model.Views.Controls {
             string file_filter = null )
             : base( dialogTitle, path_folder, pathChangedEvent, watch_mode, objectChangedEvent, customContentVM ) {
             this.file_filter = file_filter;
+            Watch();
         }
 
         protected override bool ObjectExists {

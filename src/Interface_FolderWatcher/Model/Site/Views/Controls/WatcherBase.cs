@@ -76,7 +76,7 @@ namespace SyriZa.Model.Views.Controls {
             }
         }
 
-        private void Watch() {
+        protected void Watch() {
             watcher?.Dispose();
             watcher = null;
             if ( watchMode == null || !ObjectExists ) {

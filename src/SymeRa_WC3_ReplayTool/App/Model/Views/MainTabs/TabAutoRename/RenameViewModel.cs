@@ -85,29 +85,36 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
         {
             if ((this.IsAutoRenameLastReplay) | manually)
             {
-                string filePath = SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folder, new[] { "LastReplay.w3g" });
-
-                if (SyriZa.Model.Helpers.FileDirectoryFunctions.FileExists(filePath))
+                try
                 {
-                    byte[] fileByte = SyriZa.Model.Helpers.FileDirectoryFunctions.ReadAllBytes(filePath);
-                    string fileSHA = SyriZa.Model.Helpers.FileDirectoryFunctions.Get_SHA256(fileByte);
+                    string filePath = SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folder, new[] { "LastReplay.w3g" });
 
-                    if ((this.lastReplaySha != fileSHA) | manually)
+                    if (SyriZa.Model.Helpers.FileDirectoryFunctions.FileExists(filePath))
                     {
-                        this.lastReplaySha = fileSHA;
+                        byte[] fileByte = SyriZa.Model.Helpers.FileDirectoryFunctions.ReadAllBytes(filePath);
+                        string fileSHA = SyriZa.Model.Helpers.FileDirectoryFunctions.Get_SHA256(fileByte);
 
-                        string folderToSave = folder;
-
-                        if (!string.IsNullOrWhiteSpace(this.NewFolderForSaveRenamedLastReplay?.path))
+                        if ((this.lastReplaySha != fileSHA) | manually)
                         {
-                            folderToSave = this.NewFolderForSaveRenamedLastReplay.path;
+                            this.lastReplaySha = fileSHA;
+
+                            string folderToSave = folder;
+
+                            if (!string.IsNullOrWhiteSpace(this.NewFolderForSaveRenamedLastReplay?.path))
+                            {
+                                folderToSave = this.NewFolderForSaveRenamedLastReplay.path;
+                            }
+
+                            string newName = this.Rename(SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folderToSave, new[] { SyriZa.Model.Helpers.FileDirectoryFunctions.GetFileName(filePath) }), null, fileByte);
+                            SyriZa.Model.Helpers.FileDirectoryFunctions.WriteAllBytes(SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folderToSave, new[] { newName }), fileByte);
+
+                            SyriZa.Settings.Global.GlobalSettings.Instance.modules.notification.Notify(new SyriZa.Modules.Module_Notification.NotificationItem(SyriZa.Modules.Module_Notification.NotificationItem.NotificationType.info, string.Format(SyriZa.Properties.Resources.LastReplayWasRenamed, newName), SyriZa.Modules.Module_Notification.NotificationItem.DisplayMode.both));
                         }
-
-                        string newName = this.Rename(SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folderToSave, new[] { SyriZa.Model.Helpers.FileDirectoryFunctions.GetFileName(filePath) }), null, fileByte);
-                        SyriZa.Model.Helpers.FileDirectoryFunctions.WriteAllBytes(SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(folderToSave, new[] { newName }), fileByte);
-
-                        SyriZa.Settings.Global.GlobalSettings.Instance.modules.notification.Notify(new SyriZa.Modules.Module_Notification.NotificationItem(SyriZa.Modules.Module_Notification.NotificationItem.NotificationType.info, string.Format(SyriZa.Properties.Resources.LastReplayWasRenamed, newName), SyriZa.Modules.Module_Notification.NotificationItem.DisplayMode.both));
                     }
+                }
+                catch (System.Exception ex)
+                {
+                    ExceptionFunctions.Catch(ex, "RenameViewModel.RenameLastReplay");
                 }
             }
         }
@@ -444,6 +451,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
         public RenameViewModel()
         {
+            this.Example_InProcess = true; // the templates are filled token by token below: the example is made once, when they are whole
             this.fileWatcher = new SyriZa.Model.Views.Controls.FileWatcher(
                                     SyriZa.Properties.Resources.SelectReplay, SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.examplePath,
                                     new System.Collections.Generic.List<Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogFilter>()
@@ -530,9 +538,9 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                 List<NameConcatControlVM.RenameItem> temp = new List<NameConcatControlVM.RenameItem>()
                 {
                     new NameConcatControlVM.RenameItem("replay_date", SyriZa.Properties.Resources.replay_date, Brushes.Salmon, (replay) => { return this.GetDatePart((replay as EvmeRa.Model.Data.Replay)?.filePath); }, false, false),
-                    new NameConcatControlVM.RenameItem("Game_Length_Sec", SyriZa.Properties.Resources.Game_Length_Sec, Brushes.Tan, (replay) => { return (replay as Replay).header.gameLength; }, false, true),
-                    new NameConcatControlVM.RenameItem("ReplayVersion", SyriZa.Properties.Resources.ReplayVersion, Brushes.Yellow, (replay) => { Replay r = replay as Replay; return "1." + r.header.verNumber + "." + r.header.buildNum; }, false, true),
-                    new NameConcatControlVM.RenameItem("Game_Version", SyriZa.Properties.Resources.Game_Version, Brushes.PaleGoldenrod, (replay) => { Replay r = replay as Replay; ReplayVersion version = SyriZa.Settings.Global.GlobalSettings.Instance.FindVersions(r.header.verNumber, r.header.buildNum).FirstOrDefault(); return version?.patch ?? "1." + r.header.verNumber + "(" + r.header.buildNum + ")"; }, false, true),
+                    new NameConcatControlVM.RenameItem("Game_Length_Sec", SyriZa.Properties.Resources.Game_Length_Sec, Brushes.Tan, (replay) => { return (replay as Replay).header.gameLength / 1000; }, false, true),
+                    new NameConcatControlVM.RenameItem("ReplayVersion", SyriZa.Properties.Resources.ReplayVersion, Brushes.Yellow, (replay) => { Replay r = replay as Replay; return "1." + (r.header.verNumber > 10000 ? r.header.verNumber - 10000 : r.header.verNumber) + "." + r.header.buildNum; }, false, true),
+                    new NameConcatControlVM.RenameItem("Game_Version", SyriZa.Properties.Resources.Game_Version, Brushes.PaleGoldenrod, (replay) => { Replay r = replay as Replay; ReplayVersion version = SyriZa.Settings.Global.GlobalSettings.Instance.FindVersions(r.header.verNumber, r.header.buildNum).FirstOrDefault(); return version?.patch ?? "1." + (r.header.verNumber > 10000 ? r.header.verNumber - 10000 : r.header.verNumber) + "(" + r.header.buildNum + ")"; }, false, true),
                     new NameConcatControlVM.RenameItem("Game_Mode", SyriZa.Properties.Resources.Game_Mode, Brushes.Violet, (replay) => {Replay r = replay as Replay; ReplayGameType rgt = r.gameType; string rgts = rgt.ToString(); if(rgts.StartsWith("v")){ return rgts[1] + rgts; } else { return r.gameType; } }, false, true),
                     new NameConcatControlVM.RenameItem("Map", SyriZa.Properties.Resources.Map, Brushes.GreenYellow, (replay) => {
                         string map = (replay as Replay).generalInfo.Map;
@@ -597,6 +605,9 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                     });
                 };
             }
+
+            this.Example_InProcess = false;
+            this.CreateNameExample(this.fileWatcher?.path);
         }
 
         private string GetDatePart(string filePath)
@@ -707,15 +718,14 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                     replay = new EvmeRa.Model.Data.Replay(filePath, EvmeRa.Model.Data.Replay.Mode.None);
                 }
 
-                return (SyriZa.Model.Helpers.FileDirectoryFunctions.FixPathSymbols(
-                            SyriZa.Model.Helpers.FileDirectoryFunctions.GetFileName(
+                return (SyriZa.Model.Helpers.FileDirectoryFunctions.GetFileName(
                                         Helpers.Helper.GenerateFileName(filePath,
                                             SyriZa.Model.Helpers.FileDirectoryFunctions.PathCombine(SyriZa.Model.Helpers.FileDirectoryFunctions.GetDirectoryName(filePath),
                                                                                                                  new[]
                                                                                                                    {
-                                                                                                                    string.Join(string.Empty, this.fileNameRule.new_name.Select(s => s.GetText(replay))) +
+                                                                                                                    SyriZa.Model.Helpers.FileDirectoryFunctions.FixPathSymbols(string.Join(string.Empty, this.fileNameRule.new_name.Select(s => s.GetText(replay)))) +
                                                                                                                     SyriZa.Model.Helpers.FileDirectoryFunctions.GetExtension(filePath)
-                                                                                                                   })))));
+                                                                                                                   }))));
             }
             else
             {
