@@ -29,7 +29,7 @@ namespace SyriZa.Model.Helpers
 		static List<Item_File_Local> GetFiles(string folder, bool includeSubfolders, List<string> formats)
 		{
 			return Helper.GetFiles(folder, includeSubfolders, formats).SelectMany(s => s)
-				.Select(f => Item_File_Local.Create(f, FileDirectoryFunctions.GetDirectoryName(f).Substring(folder.Length).TrimStart('\\', '/')))
+				.Select(f => Item_File_Local.Create(f, FileDirectoryFunctions.GetDirectoryName(f).Substring(folder.TrimEnd('\\', '/').Length).TrimStart('\\', '/')))
 				.Where(w => w != null).ToList();
 		}
 

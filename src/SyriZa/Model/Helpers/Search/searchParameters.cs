@@ -273,7 +273,7 @@ namespace SyriZa.Model.Helpers.Search
             if ((duration_from ?? 0) > 0)
                 str.Add($"{Resources.Duration} {Resources.From}: {duration_from}");
 
-            if ((duration_to ?? 0) < 100)
+            if (duration_to > 0 && duration_to < 6000)
                 str.Add($"{Resources.Duration} {Resources.To}: {duration_to}");
 
             if ((players?.Count ?? 0) > 0)

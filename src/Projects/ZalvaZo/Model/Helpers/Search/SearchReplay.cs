@@ -78,8 +78,8 @@ namespace SyriZa.Model.Helpers.Search
 				if (param.date_to != null && param.date_to != DateTime.MaxValue && param.date_to != DateTime.MinValue)
 				{ if (dt.Date > param.date_to.Value.Date) { return false; } }
 			}
-			if (param.duration_from > 0 && (search_data.duration < (long?)param.duration_from)) { return false; }
-			if (param.duration_to > 0 && param.duration_to < 6000 && (search_data.duration > (long?)param.duration_to)) { return false; }
+			if (param.duration_from > 0 && (search_data.duration < (long?)param.duration_from * 1000)) { return false; }
+			if (param.duration_to > 0 && param.duration_to < 6000 && (search_data.duration > (long?)param.duration_to * 1000)) { return false; }
 			if (param.obs == true && !search_data.isObs) { return false; }
 			if (!string.IsNullOrWhiteSpace(param.map) && !search_data.map.ToLower().Contains(param.map.ToLower()))
 			{ return false; }

@@ -16,7 +16,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral
         public GeneralVM()
         {
             replayInfo = new ReplayInfoTabsViewModel();
-            leftPanel = new SearchTemplateVM(Guid.Empty, FolderViewerVM.Type.None,
+            leftPanel = new SearchTemplateVM(Guid.Empty, FolderViewerVM.Type.History,
                 (replay) => { replayInfo.DisplayReplay(replay); }, null);
         }
         public GeneralVM(FolderViewerVM.Type type)
@@ -27,7 +27,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral
         }
         public void ScrollToFile(SearchTemplateVM.CmdParams droppedFile)
         {
-            var search_localVM = leftPanel as SearchTemplateVM;
+            var search_localVM = (leftPanel as Search_TabsPanelVM)?.tabControl?.selectedItem?.template;
             search_localVM?.ScrollToFile(droppedFile);
         }
     }

@@ -66,7 +66,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
 
         public void ScrollToFile(CmdParams droppedFile)
         {
-            if (droppedFile != null && !string.IsNullOrWhiteSpace(droppedFile.filePath))
+            if (droppedFile != null && !string.IsNullOrWhiteSpace(droppedFile.folderPath))
             {
                 searchForm?.UpdateSearchPath(droppedFile.folderPath);
                 itemListControl.ScrollToReplay(droppedFile.filePath);

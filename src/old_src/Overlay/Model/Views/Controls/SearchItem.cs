@@ -102,7 +102,6 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
         public SearchItem(int tab_number, CreateForm create_template, SetGuid selectTab, SetGuid closeTab)
         {
             Create(tab_number, Guid.NewGuid(), create_template, selectTab, closeTab);
-            tabID = Guid.NewGuid();
         }
 
         /// <summary>

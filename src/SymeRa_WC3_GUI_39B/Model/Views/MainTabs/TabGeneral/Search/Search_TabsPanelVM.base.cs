@@ -71,6 +71,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                 foreach (SearchItem l in tabControl.items)
                 {
                     l.Dispose();
+                    RemoveTabFromSave(l.tabID);
                 }
 
                 this.tabControl.items = new ObservableCollection<SearchItem>();
@@ -102,7 +103,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                     _CreateTab();
                 }
 
-                tabControl.selectedItem = tabControl.items[Math.Max(selectedIndex == closedIndex ? selectedIndex - 1 : selectedIndex, 0)];
+                tabControl.selectedItem = tabControl.items[Math.Max(selectedIndex >= closedIndex ? selectedIndex - 1 : selectedIndex, 0)];
             }
         }
         protected void SetTab(Guid id)
