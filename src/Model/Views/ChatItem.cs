@@ -35,7 +35,7 @@ namespace SyriZa.Model.Views {
 				default:
 					if (item.chatMode > 0) {
 						uint id = item.chatMode - 3;
-						var player = players.Where(w => w.slotNumber == id).FirstOrDefault();
+						var player = players.Where(w => w.slotNumber == id + 1).FirstOrDefault();
 						this.to = player == null ? Resources.Unknown : Resources.msg_to + " " + player.Name;
 					}
 					break;

@@ -27,6 +27,7 @@ namespace SyriZa.Model.Profiles {
         protected abstract bool CheckData();
         public string url { get { return _url; } set { _url = value; OnPropertyChanged( "url" ); } }
         public LinkResult state { get { return _state; } set { _state = value; OnPropertyChanged( "state" ); } }
+        public WizardCommand IOpen => new WizardCommand( () => System.Diagnostics.Process.Start( url ), () => state == LinkResult.IS );
     }
     class ProfileSource_Blizzard_old : ProfileSource_Base {
         string player_name;
@@ -113,7 +114,7 @@ namespace SyriZa.Model.Profiles {
             this.player_name = player_name;
         }
         protected override bool CheckData() {
-            if ( !string.IsNullOrWhiteSpace( Settings.Global.GlobalSettings.Instance.db_Remote_Common?.CheckProfile( player_name ) ) ) {
+            if ( !string.IsNullOrWhiteSpace( guid = Settings.Global.GlobalSettings.Instance.db_Remote_Common?.CheckProfile( player_name ) ) ) {
                 return true;
             }
 

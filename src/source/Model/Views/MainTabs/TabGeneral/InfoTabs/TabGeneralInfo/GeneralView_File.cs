@@ -439,7 +439,10 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo {
         {}
 
         protected override void Show()
-        {}
+        {
+            if (IsChecked_AutoProfileSearch)
+                playersData?.SelectMany(s => s.players).Where(w => !w.IsPC).ToList().ForEach(p => p.IProfilesSearch.Execute(null));
+        }
         #endregion
 
 
