@@ -302,7 +302,7 @@ namespace SyriZa.Model.Helpers
 
 		public static Delimon.Win32.IO.FileAttributes GetAttributes(string file)
 		{
-			if (FileExists(file)) return Delimon.Win32.IO.File.GetAttributes(file);
+			if (DirectoryOrFileExists(file)) return Delimon.Win32.IO.File.GetAttributes(file);
 			return Delimon.Win32.IO.FileAttributes.Offline;
 		}
 

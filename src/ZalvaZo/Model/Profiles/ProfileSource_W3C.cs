@@ -8,7 +8,7 @@ namespace SyriZa.Model.Profiles
 
 		protected override string default_link { get { return "w3champions.com"; } }
 		private string link_check { get { return $"https://website-backend.w3champions.com/api/players/{player_name.Replace("#", "%23")}"; } }
-		protected override string link_open { get { return $"https://www.w3champions.com/player/{player_name}"; } }
+		protected override string link_open { get { return $"https://www.w3champions.com/player/{player_name.Replace("#", "%23")}"; } }
 
 		public ProfileSource_W3C(string player_name) { this.player_name = player_name; }
 

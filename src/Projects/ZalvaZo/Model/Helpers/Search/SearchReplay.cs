@@ -187,7 +187,7 @@ namespace SyriZa.Model.Helpers.Search
 			heroListStat?.ForEach(f =>
 			{
 				f.lvl = skills.Where(w => w.hero == f.name).GroupBy(g => g.code)?.Select(s => Math.Min(3, s.Count()))?.Sum() ?? 0;
-				f.skill = skills.FirstOrDefault()?.name;
+				f.skill = skills.FirstOrDefault(w => w.hero == f.name)?.name;
 			});
 
 			return heroListStat;

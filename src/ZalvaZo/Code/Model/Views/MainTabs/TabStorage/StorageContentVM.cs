@@ -593,7 +593,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                                 {
                                     InParseProcess = false;
                                     operations_queue.Remove(operations.Parse);
-                                    ShowData();
+                                    ShowData(true);
                                     if (operations_queue.Count(c => c == operations.Parse) == 1)
                                     {
                                         operations_queue.Remove(operations.Parse);
@@ -756,7 +756,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                             try
                             {
                                 InSendProcess = false;
-                                ShowData();
+                                ShowData(true);
                                 error_send = string.Empty;
                                 operations_queue.Remove(operations.Send);
                                 if (operations_queue.Count(c => c == operations.Send) == 1)
