@@ -1,4 +1,3 @@
-using EvmeRa.Actions;
 using EvmeRa.Model.Data;
 using SyriZa.Model.Helpers;
 using SyriZa.Model.Helpers.Search;
@@ -50,7 +49,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile
             data.folderPath = folder.path;
             GlobalSettings.Instance.app.Save();
 
-            var own = Names(data.accounts);
+            var param = new SearchParams_Stat { folderPath = folder.path, isIncludeSubFolders = true, playerNames = Names(data.accounts) };
             var exPS = Names(data.exclude_players_PS);
             var exSS = Names(data.exclude_players_SS);
             var alterMaps = (data.mapFilter ?? new List<MapData>()).Select(s => s.names.Split(',').Select(n => n.Trim()).Where(w => w.Length > 0).ToList()).ToList();
@@ -64,18 +63,18 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile
                 switch_to_text_IsChecked = filter.switch_to_text_IsChecked,
                 hideHeroes_IsChecked = filter.hideHeroes_IsChecked,
             };
-            string path = folder.path;
             List<StatReturnData> items = null;
             InProcess = true;
             var bw = new BackgroundWorker { WorkerReportsProgress = true };
             bw.DoWork += (s, e) =>
             {
-                var files = FolderFileFunctions.GetReplaysFromFolder(path, true);
+                var files = FolderFileFunctions.GetReplaysFromFolder(param.folderPath, param.isIncludeSubFolders);
                 int count = 0;
                 items = files.AsParallel().WithDegreeOfParallelism(Environment.ProcessorCount).Select(file =>
                 {
                     bw.ReportProgress(0, $"{System.Threading.Interlocked.Increment(ref count)}/{files.Count}");
-                    return Create(file.filePath, own, exPS, exSS);
+                    try { return SearchReplay.SearchStat(new Replay(file.filePath, Replay.Mode.None), param); }
+                    catch (Exception ex) { ExceptionFunctions.Catch(ex, "ProfileVM.ICalculate"); return null; }
                 }).Where(w => w != null).ToList();
                 items.ForEach(i => i.FilterMapName(alterMaps, f.ignoreCase_IsChecked, f.fixMapPath_IsChecked, f.ignoreMapPath_IsChecked));
             };
@@ -83,54 +82,15 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile
             bw.RunWorkerCompleted += (s, e) =>
             {
                 InProcess = false;
-                var personal = items?.Where(w => w.personalStat).ToList() ?? new List<StatReturnData>();
+                Func<StatReturnData, List<string>, bool> excluded = (i, ex) => i.team_left.Concat(i.team_right).Any(p => ex.Contains(p.name?.ToLower()));
+                var personal = items?.Where(w => w.personalStat && !excluded(w, exPS)).ToList() ?? new List<StatReturnData>();
                 personalStat.UI_Update_DataView(personalStat.factory.CalculateStat(f, personal, true));
-                summaryStat.UI_Update_DataView(summaryStat.factory.CalculateStat(f, items?.Where(w => w.summaryStat).ToList(), true));
+                summaryStat.UI_Update_DataView(summaryStat.factory.CalculateStat(f, items?.Where(w => w.summaryStat && !excluded(w, exSS)).ToList(), true));
                 info = new PersonalInfo(f, personal);
                 process = $"{personal.Count}/{items?.Count ?? 0}";
                 bw.Dispose();
             };
             bw.RunWorkerAsync();
         }, () => !InProcess && !string.IsNullOrWhiteSpace(folder.path));
-
-        // Реплей -> строка статистики: левая команда - команда аккаунта профиля
-        private static StatReturnData Create(string file, List<string> own, List<string> exPS, List<string> exSS)
-        {
-            try
-            {
-                var replay = new Replay(file, Replay.Mode.None);
-                var teams = replay.teams?.Where(w => !w.IsObs).Select(t => t.players.Where(w => !w.IsObs && !w.IsPC).Select(p => new StatReturnData.PlayerData(p.race.GetValueOrDefault(), p.randomrace.GetValueOrDefault(), p.Name,
-                    p.timeslots?.SelectMany(sl => sl.actions).Where(w => w.data != null && w.data.itemType == ActionData.ItemType.Hero && w.data.actType == ActionData.ActionType.OrderHero)
-                        .GroupBy(g => g.data.code).Select(g => g.OrderBy(o => o.timeline).First()).OrderBy(o => o.timeline)
-                        .Select(h => new StatReturnData.HeroData { code = h.data.code, name = h.data.itemName }).ToList() ?? new List<StatReturnData.HeroData>())
-                {
-                    win = t.gameResult == GameResult.Win,
-                    team = t.team,
-                    id = p.ID,
-                    APM = p.APM,
-                    owner = own.Contains(p.Name?.ToLower()),
-                    color = p.ColorCode.GetColorBrush(false),
-                }).ToList()).Where(w => w.Count > 0).ToList();
-                if (teams == null || teams.Count != 2)
-                    return null;
-
-                var names = teams.SelectMany(s => s).Select(p => p.name?.ToLower()).ToList();
-                var left = teams.FirstOrDefault(t => t.Any(p => p.owner)) ?? teams[0];
-                var types = new List<StatReturnData.StatType>();
-                if (left.Any(p => p.owner) && !names.Any(exPS.Contains))
-                    types.Add(StatReturnData.StatType.Personal);
-                if (!names.Any(exSS.Contains))
-                    types.Add(StatReturnData.StatType.Summary);
-
-                var item = new StatReturnData(file, replay.generalInfo.Map, teams.SelectMany(s => s).ToList());
-                item.UpdateForView(types, left, teams.First(t => t != left));
-                return item;
-            }
-            catch (Exception e)
-            {
-                ExceptionFunctions.Catch(e, "ProfileVM.Create");
-            }
-            return null;
-        }
     }
 }

@@ -168,7 +168,32 @@ namespace SyriZa.Model.Helpers.Search
 		{
 			try
 			{
-				return null;
+				if ((float)replay.header.gameLength / 1000f < param.gameLength || (param.game_type != ReplayGameType.Unknown && param.game_type != replay.gameType))
+					return null;
+
+				// Левая команда - команда аккаунта профиля
+				var own = param.playerNames ?? new List<string>();
+				var teams = replay.teams?.Where(w => !w.IsObs).Select(t => t.players.Where(w => !w.IsObs && !w.IsPC).Select(p => new StatReturnData.PlayerData(p.race.GetValueOrDefault(), p.randomrace.GetValueOrDefault(), p.Name,
+					GetHeroes(p.timeslots)?.Select(h => new StatReturnData.HeroData { code = h.code, name = h.name }).ToList() ?? new List<StatReturnData.HeroData>())
+				{
+					win = t.gameResult == GameResult.Win,
+					team = t.team,
+					id = p.ID,
+					APM = p.APM,
+					owner = own.Contains(p.Name?.ToLower()),
+					color = p.ColorCode.GetColorBrush(false),
+				}).ToList()).Where(w => w.Count > 0).ToList();
+				if (teams == null || teams.Count != 2)
+					return null;
+
+				var left = teams.FirstOrDefault(t => t.Any(p => p.owner)) ?? teams[0];
+				var types = new List<StatReturnData.StatType> { StatReturnData.StatType.Summary };
+				if (left.Any(p => p.owner))
+					types.Add(StatReturnData.StatType.Personal);
+
+				var item = new StatReturnData(replay.filePath, replay.generalInfo.Map, teams.SelectMany(s => s).ToList());
+				item.UpdateForView(types, left, teams.First(t => t != left));
+				return item;
 			}
 			catch (Exception ex)
 			{
