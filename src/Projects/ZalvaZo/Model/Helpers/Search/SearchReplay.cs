@@ -172,7 +172,6 @@ namespace SyriZa.Model.Helpers.Search
 					return null;
 
 				// Левая команда - команда аккаунта профиля
-				var own = param.playerNames ?? new List<string>();
 				var teams = replay.teams?.Where(w => !w.IsObs).Select(t => t.players.Where(w => !w.IsObs && !w.IsPC).Select(p => new StatReturnData.PlayerData(p.race.GetValueOrDefault(), p.randomrace.GetValueOrDefault(), p.Name,
 					GetHeroes(p.timeslots)?.Select(h => new StatReturnData.HeroData { code = h.code, name = h.name }).ToList() ?? new List<StatReturnData.HeroData>())
 				{
@@ -180,7 +179,7 @@ namespace SyriZa.Model.Helpers.Search
 					team = t.team,
 					id = p.ID,
 					APM = p.APM,
-					owner = own.Contains(p.Name?.ToLower()),
+					owner = param.playerNames.Contains(p.Name?.ToLower()),
 					color = p.ColorCode.GetColorBrush(false),
 				}).ToList()).Where(w => w.Count > 0).ToList();
 				if (teams == null || teams.Count != 2)
