@@ -14,6 +14,7 @@ public class ReplayWriter
     public uint Version = 26;
     public ushort Build = 6059;
     public string GameName = "Test game", Map = "Maps\\FrozenThrone\\(2)EchoIsles.w3x", Creator = "Alice";
+    public byte[] PlayerSubRecords = new byte[0]; // 0x39 blocks written after the player records
     public int Time { get; private set; }
     readonly List<byte[]> slots = new List<byte[]>();
     readonly List<string> names = new List<string>();
@@ -91,6 +92,7 @@ public class ReplayWriter
             })));
             w.Write((uint)slots.Count); w.Write(1u); w.Write(0u); // player count, game type (custom), language
             for (int i = 1; i < slots.Count; i++) { w.Write((byte)0x16); w.Write(slots[i][0]); w.Write(Encoding.UTF8.GetBytes(names[i] + "\0")); w.Write((byte)1); w.Write((byte)0); w.Write(0u); }
+            w.Write(PlayerSubRecords);
             w.Write((byte)0x19); w.Write((ushort)(7 + 9 * slots.Count)); w.Write((byte)slots.Count);
             slots.ForEach(w.Write);
             w.Write(0xCAFEu); w.Write((byte)0); w.Write((byte)slots.Count); // random seed, select mode, start spots

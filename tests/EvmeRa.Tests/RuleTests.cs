@@ -81,4 +81,12 @@ public class RuleTests
         Assert.Equal(((ushort)6105, "Maps\\x.w3x"), (r.header.buildNum, r.generalInfo.Map));
         Assert.Equal(new[] { "Alice", "Bob" }, r.GetPlayers(true).Select(p => p.Name));
     }
+
+    [Fact]
+    public void EmptyPlayerSubRecordBlockLoads()
+    {
+        var w = OneVsOne().Slot(1000).Leave(2, 1, 7).Leave(1, 12, 9);
+        w.PlayerSubRecords = new byte[] { 0x39, 0x03, 0, 0, 0, 0 };
+        Assert.Equal(new[] { "Alice", "Bob" }, new Replay(w.ToBytes()).GetPlayers(true).Select(p => p.Name));
+    }
 }

@@ -29,7 +29,7 @@ namespace EvmeRa.Data
                 data = reader.ReadBytes((int)(size));
             }
             players_sud_data = new List<PlayerRecordSubData>();
-            if (type == 0x03)
+            if (type == 0x03 && data != null)
             {
                 using (MemoryStream ms = new MemoryStream(data))
                 {
