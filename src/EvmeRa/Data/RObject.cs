@@ -184,7 +184,7 @@ namespace EvmeRa.Data
         }
         string formName(string name,string creator)
         {
-            if (string.IsNullOrWhiteSpace(creator))
+            if (string.IsNullOrWhiteSpace(creator) || string.IsNullOrWhiteSpace(name))
                 return name;
 
             return name + " (" + creator + ")";
@@ -198,7 +198,7 @@ namespace EvmeRa.Data
 
                 if (names.Count > 1)
                 {
-                    n = noUser?timeline == -1 ? names[0].name : names.LastOrDefault(w => w.timeline <= timeline)?.name : formName(names.LastOrDefault(w => w.timeline <= timeline)?.name, ownerName);
+                    n = noUser?timeline == -1 ? names[0].name : names.LastOrDefault(w => w.timeline <= timeline)?.name : formName(timeline == -1 ? names[0].name : names.LastOrDefault(w => w.timeline <= timeline)?.name, ownerName);
                 }
                 if (string.IsNullOrWhiteSpace(n))
                 {
