@@ -143,7 +143,7 @@ namespace EvmeRa.Model.Data
                     if (data.Length > 0)
                     {
                         writer.Write(playerId);
-                        writer.Write(length);
+                        writer.Write((ushort)data.Length);
                         writer.Write(data);
                     }
                     else
