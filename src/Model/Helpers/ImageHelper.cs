@@ -160,7 +160,7 @@ namespace SyriZa.Model.Helpers
                     dc.DrawText(ft, new Point(x, y));
                 if (img != null)
                 {
-                    dc.DrawImage(img, new Rect(x, y, img.Width, img.Height));
+                    dc.DrawImage(img, new Rect(x, y, width, height));
                 }
             }
         }
