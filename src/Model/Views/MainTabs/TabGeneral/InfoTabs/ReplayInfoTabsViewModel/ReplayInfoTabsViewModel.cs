@@ -294,9 +294,13 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
         public void UpdateView(SetProgressLoad setLoadingScreen)
             => this.setLoadingScreen = setLoadingScreen;
 
+        int infoCardRequest;
+
         public void DisplayReplay(Item_Base item)
         {
             Clear();
+
+            int request = ++infoCardRequest;
 
             if (item == null)
                 return;
@@ -341,11 +345,15 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs
 
                     bwInfoCard.ProgressChanged += (s, e) =>
                     {
+                        if (request != infoCardRequest)
+                            return;
                         DisplaySiteData(item_remote, GlobalParams.Instance.loadingPage);
                     };
 
                     bwInfoCard.RunWorkerCompleted += (s, e) =>
                     {
+                        if (request != infoCardRequest)
+                            return;
                         if (e?.Result != null)
                             DisplaySiteData(item_remote, new Item_File_Remote_Replay.ReplayDataFromSite(e.Result?.ToString(), item_remote.filePath, false));
                         else
