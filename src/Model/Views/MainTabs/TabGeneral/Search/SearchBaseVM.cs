@@ -44,6 +44,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
         }
 
         private CancellationTokenSource stopSearch;
+        private int searchRun;
         public bool IsSearching
         {
             get
@@ -90,12 +91,14 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
             if (form?.CanSearch() ?? false)
             {
                 this.IsSearching = true;
+                CancellationTokenSource searchToken = stopSearch;
+                int run = ++searchRun;
                 this.displayResult?.Invoke(FolderViewerVM.Mode.Search, form.type, null);
                 using (BackgroundWorker bw = new BackgroundWorker { WorkerReportsProgress = true })
                 {
                     bw.DoWork += (ss, e) =>
                     {
-                        e.Result = form.Search(stopSearch.Token, (value, desc) => { bw?.ReportProgress(value, desc); });
+                        e.Result = form.Search(searchToken.Token, (value, desc) => { bw?.ReportProgress(value, desc); });
                     };
                     bw.ProgressChanged += (s, e) =>
                     {
@@ -103,7 +106,11 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                     };
                     bw.RunWorkerCompleted += (s, e) =>
                     {
-                        if (e.Result == null)
+                        if (run != searchRun)
+                        {
+                            return;
+                        }
+                        if (e.Error != null || e.Result == null)
                         {
                             this.displayResult?.Invoke(FolderViewerVM.Mode.Search, form.type, null);
                         }
