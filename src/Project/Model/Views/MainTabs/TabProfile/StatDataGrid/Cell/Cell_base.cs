@@ -44,7 +44,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell {
 
         public virtual int CompareTo(object obj) {
             if (((Cell_base)obj).isFixed)
-                return -1;
+                return this.isFixed ? 0 : 1;
 
             if (this.isFixed)
                 return -1;
