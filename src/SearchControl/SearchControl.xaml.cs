@@ -867,20 +867,21 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
         {
             if (searchtype != null)
             {
-                return !(((searchtype.Need_Format && !IsChecked_nwg && !IsChecked_w3g) || (searchtype.Need_Top && !IsChecked_top)) &&
-                    searchtype.Need_Observers && !IsWithObs &&
-                    searchtype.Need_RedCircles && !IsRedCircle &&
-                    searchtype.Need_Date && date_from == null && date_to == null &&
-                    searchtype.Need_Mode && string.IsNullOrWhiteSpace(selected_game_type?.name) &&
-                    searchtype.Need_Version && string.IsNullOrWhiteSpace(selected_version?.name) &&
-                    searchtype.Need_Category && string.IsNullOrWhiteSpace(selected_category?.name) &&
-                    searchtype.Need_Tag && string.IsNullOrWhiteSpace(selected_tag?.name) &&
-                    searchtype.Need_Server && string.IsNullOrWhiteSpace(selected_server?.name) &&
+                return !(((searchtype.Need_Format && !IsChecked_nwg && !IsChecked_w3g) || (!searchtype.Need_Top || !IsChecked_top)) &&
+                    (!searchtype.Need_Observers || !IsWithObs) &&
+                    (!searchtype.Need_RedCircles || !IsRedCircle) &&
+                    (!searchtype.Need_Date || (date_from == null && date_to == null)) &&
+                    (!searchtype.Need_Duration || (duration_from <= 0 && duration_to >= 100)) &&
+                    (!searchtype.Need_Mode || string.IsNullOrWhiteSpace(selected_game_type?.name)) &&
+                    (!searchtype.Need_Version || string.IsNullOrWhiteSpace(selected_version?.name)) &&
+                    (!searchtype.Need_Category || string.IsNullOrWhiteSpace(selected_category?.name)) &&
+                    (!searchtype.Need_Tag || string.IsNullOrWhiteSpace(selected_tag?.name)) &&
+                    (!searchtype.Need_Server || string.IsNullOrWhiteSpace(selected_server?.name)) &&
                     string.IsNullOrWhiteSpace(selected_map) &&
-                    searchtype.Need_Event && string.IsNullOrWhiteSpace(selected_event) &&
-                    searchtype.Need_Creator && string.IsNullOrWhiteSpace(selected_creator) &&
-                    searchtype.Need_Uploader && string.IsNullOrWhiteSpace(selected_uploader) &&
-                    searchtype.Need_Chat && string.IsNullOrWhiteSpace(chat_message)) ||
+                    (!searchtype.Need_Event || string.IsNullOrWhiteSpace(selected_event)) &&
+                    (!searchtype.Need_Creator || string.IsNullOrWhiteSpace(selected_creator)) &&
+                    (!searchtype.Need_Uploader || string.IsNullOrWhiteSpace(selected_uploader)) &&
+                    (!searchtype.Need_Chat || string.IsNullOrWhiteSpace(chat_message))) ||
                     (players?.Count(c => c.CanSearch()) > 0);
             }
             return false;
@@ -1156,9 +1157,9 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
             {
                 if (searchtype != null)
                 {
-                    return !(string.IsNullOrWhiteSpace(selected_name) && searchtype.Need_Race &&
-                        string.IsNullOrWhiteSpace(selected_race?.name) && searchtype.Need_Team &&
-                        string.IsNullOrWhiteSpace(selected_team)) ||
+                    return !(string.IsNullOrWhiteSpace(selected_name) &&
+                        (!searchtype.Need_Race || string.IsNullOrWhiteSpace(selected_race?.name)) &&
+                        (!searchtype.Need_Team || string.IsNullOrWhiteSpace(selected_team))) ||
                         heroes?.Count(c => c.CanSearch()) > 0 ||
                         units?.Count(c => c.CanSearch()) > 0;
                 }
@@ -1230,10 +1231,10 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                 {
                     if (searchtype != null)
                     {
-                        return !(searchtype.Need_Hero && string.IsNullOrWhiteSpace(selected_hero?.name) &&
-                            searchtype.Need_Skill && string.IsNullOrWhiteSpace(selected_skill?.name) &&
-                            searchtype.Need_HeroLvl && string.IsNullOrWhiteSpace(selected_herolvl?.name) &&
-                            searchtype.Need_HeroSlot && string.IsNullOrWhiteSpace(selected_heroslot?.name));
+                        return !((!searchtype.Need_Hero || string.IsNullOrWhiteSpace(selected_hero?.name)) &&
+                            (!searchtype.Need_Skill || string.IsNullOrWhiteSpace(selected_skill?.name)) &&
+                            (!searchtype.Need_HeroLvl || string.IsNullOrWhiteSpace(selected_herolvl?.name)) &&
+                            (!searchtype.Need_HeroSlot || string.IsNullOrWhiteSpace(selected_heroslot?.name)));
                     }
                     return false;
                 }
@@ -1280,8 +1281,8 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                 {
                     if (searchtype != null)
                     {
-                        return !(searchtype.Need_Unit && string.IsNullOrWhiteSpace(selected_unit?.name) &&
-                            searchtype.Need_UnitCount && unitcount <= 0);
+                        return !((!searchtype.Need_Unit || string.IsNullOrWhiteSpace(selected_unit?.name)) &&
+                            (!searchtype.Need_UnitCount || unitcount <= 0));
                     }
                     return false;
                 }
