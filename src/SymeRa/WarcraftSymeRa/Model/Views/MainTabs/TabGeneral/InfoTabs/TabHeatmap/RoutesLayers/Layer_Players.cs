@@ -116,7 +116,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
         }
 
         public Layer_Players(GetObject? getMapInfo, SetObject? updateItemsControl, GetObject? canDraw) :
-            base(getMapInfo, updateItemsControl, () => true)
+            base(getMapInfo, updateItemsControl, canDraw ?? (() => true))
         { }
 
 
