@@ -746,6 +746,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                 this.cancel?.Dispose();
                 this.cancel = new System.Threading.CancellationTokenSource();
+                System.Threading.CancellationTokenSource cts = this.cancel;
 
                 List<ListItemViewRename> list = new List<ListItemViewRename>();
 
@@ -766,15 +767,15 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                                 string curFile_filePath = curFile.path;
 
-                                if (this.cancel.Token.IsCancellationRequested)
+                                if (cts.IsCancellationRequested)
                                 {
                                     return;
                                 }
                                 try
                                 {
-                                    curFile.new_name = this.Rename(curFile_filePath, this.cancel, null);
+                                    curFile.new_name = this.Rename(curFile_filePath, cts, null);
 
-                                    if (this.cancel.Token.IsCancellationRequested)
+                                    if (cts.IsCancellationRequested)
                                     {
                                         return;
                                     }
@@ -811,7 +812,10 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                     bw.RunWorkerCompleted += (s, e) =>
                     {
                         this.files = new System.Collections.ObjectModel.ObservableCollection<ListItemViewRename>(list);
-                        this.InProcess = false;
+                        if (this.cancel == cts)
+                        {
+                            this.InProcess = false;
+                        }
                     };
 
                     bw.RunWorkerAsync();
@@ -837,6 +841,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                 this.cancel?.Dispose();
                 this.cancel = new System.Threading.CancellationTokenSource();
+                System.Threading.CancellationTokenSource cts = this.cancel;
 
                 List<ListItemViewRename> list = new List<ListItemViewRename>();
 
@@ -857,7 +862,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                                 string curFile_filePath = curFile.path;
 
-                                if (this.cancel.Token.IsCancellationRequested)
+                                if (cts.IsCancellationRequested)
                                 {
                                     return;
                                 }
@@ -871,7 +876,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                                     curFile.new_name = SyriZa.Model.Helpers.FileDirectoryFunctions.GetFileName(newFile);
 
-                                    if (this.cancel.Token.IsCancellationRequested)
+                                    if (cts.IsCancellationRequested)
                                     {
                                         return;
                                     }
@@ -906,7 +911,10 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                     bw.RunWorkerCompleted += (s, e) =>
                     {
                         this.files = new System.Collections.ObjectModel.ObservableCollection<ListItemViewRename>(list);
-                        this.InRevert = false;
+                        if (this.cancel == cts)
+                        {
+                            this.InRevert = false;
+                        }
                     };
 
                     bw.RunWorkerAsync();
