@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace SyriZa.Model.Helpers.Search
 {
@@ -35,7 +36,7 @@ namespace SyriZa.Model.Helpers.Search
                     List<string> param = new List<string>();
 
                     if (!string.IsNullOrWhiteSpace(name))
-                        param.Add(searchParameters.GetTag("p_n", name));
+                        param.Add(searchParameters.GetTag("p_n", Regex.Escape(name)));
 
                     if (!string.IsNullOrWhiteSpace(team) && team == "Observer")
                         param.Add(searchParameters.GetTag("p_o", "1"));
