@@ -14,6 +14,7 @@ namespace SyriZa.Model.Helpers.Statistic
                 var out_value = new Dictionary<string, RaceContainer>();
                 foreach (var v1 in replays)
                 {
+                    var addedKeys = new HashSet<string>();
                     foreach (var v2 in v1.teams)
                     {
                         var key = v2.r_key(isFactRace);
@@ -22,7 +23,10 @@ namespace SyriZa.Model.Helpers.Statistic
                             out_value.Add(key, new RaceContainer(key, v2.races(isFactRace)));
                         }
 
-                        out_value[key].Add(v1);
+                        if (addedKeys.Add(key))
+                        {
+                            out_value[key].Add(v1);
+                        }
                     }
                 }
 

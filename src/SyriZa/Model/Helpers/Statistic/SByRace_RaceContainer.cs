@@ -30,8 +30,8 @@ namespace SyriZa.Model.Helpers.Statistic
 
         public void Calculate(bool isFactRace)
         {
-            this.games = replays?.Count ?? 0;
-            this.wins = replays?.Count(c => c.teams.Count(cr =>  cr.win && cr.r_key(isFactRace) == r_key) > 0)??0;
+            this.games = replays?.Sum(c => c.teams.Count(cr => cr.r_key(isFactRace) == r_key)) ?? 0;
+            this.wins = replays?.Sum(c => c.teams.Count(cr =>  cr.win && cr.r_key(isFactRace) == r_key))??0;
         }
 
         public string efficiency { get; private set; }
