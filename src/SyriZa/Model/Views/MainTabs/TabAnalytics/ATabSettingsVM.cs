@@ -259,6 +259,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
 
                     cancel?.Dispose();
                     cancel = new CancellationTokenSource();
+                    var cts = cancel;
 
                     List<Helpers.Statistic.Model.ReplayStatisticInfo> matchups = null;
                     bwProceedStat.DoWork += (ss, e) =>
@@ -314,6 +315,13 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics
                     bwProceedStat.RunWorkerCompleted += (s, e) =>
                     {
                         InProcess = false;
+                        if (e.Error != null)
+                        {
+                            process = e.Error.Message;
+                            return;
+                        }
+                        if (e.Cancelled || cts.IsCancellationRequested)
+                            return;
                         createTab?.Invoke(templates?.Where(w => w.result_items?.Count > 0).Select(f => (IATab)new ATabStatisticVM(f.title, f.result_items, f.isTab))
                             .Concat(matchups?.Count > 0 ? new IATab[] { new ATabMatchupVM(matchups, true) } : new IATab[0]));
                     };
