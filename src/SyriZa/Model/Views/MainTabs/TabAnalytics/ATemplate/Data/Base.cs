@@ -69,6 +69,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
                 f.maps.AsParallel().WithDegreeOfParallelism(Settings.Global.GlobalSettings.Instance.ProcessCount).ForAll(m =>
                     {
                         m.Value.wr_race = new Dictionary<String, String>();
+                        var counts = new Dictionary<String, Double[]>();
                         m.Value.data.GroupBy(g => g.key(Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, Model.Views.MainTabs.TabAnalytics.ATemplate.VSType.EVSType.Race, filter))
                         .ToList()
                         .ForEach(g =>
@@ -77,19 +78,29 @@ namespace SyriZa.Model.Views.MainTabs.TabAnalytics.ATemplate.Data
                             List<Replay_PreData> d = g.ToList();
                             Double totalAmount = d.Count();
                             Double leftTeamWin = d.Count(c => c.lteam.win);
-                            if (!m.Value.wr_race.ContainsKey(temp[0]))
-                            {
-                                m.Value.wr_race.Add(temp[0], $"{(leftTeamWin * 100 / totalAmount).ToString("N1")}% ({leftTeamWin}/{totalAmount})");
-                            }
-                            if (!m.Value.wr_race.ContainsKey(temp[1]))
+                            m.Value.wr_race[temp[0]] = AddRaceCount(counts, temp[0], leftTeamWin, totalAmount);
+                            if (temp[1] != temp[0])
                             {
                                 Double rightTeamWin = totalAmount - leftTeamWin;
-                                m.Value.wr_race.Add(temp[1], $"{(rightTeamWin * 100 / totalAmount).ToString("N1")}% ({rightTeamWin}/{totalAmount})");
+                                m.Value.wr_race[temp[1]] = AddRaceCount(counts, temp[1], rightTeamWin, totalAmount);
                             }
                         });
                     });
                 });
             return data;
+        }
+
+        private static String AddRaceCount(Dictionary<String, Double[]> counts, String race, Double win, Double total)
+        {
+            Double[] c;
+            if (!counts.TryGetValue(race, out c))
+            {
+                c = new Double[2];
+                counts.Add(race, c);
+            }
+            c[0] += win;
+            c[1] += total;
+            return $"{(c[0] * 100 / c[1]).ToString("N1")}% ({c[0]}/{c[1]})";
         }
     }
 
