@@ -101,7 +101,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
 
                     using (var content = new FormUrlEncodedContent(values))
                     {
-                        SetHeader(content, true);
+                        SetHeader(content);
                         // Обязательно здесь делаем using
                         using (var response = client.PostAsync(FixUrl(url), content)?.Result)
                         {
