@@ -285,6 +285,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
             if (!InShowProcess)
             {
                 List<Item_File_Local> temp = new List<Item_File_Local>();
+                InShowProcess = true;
                 using (BackgroundWorker bw = new BackgroundWorker { WorkerReportsProgress = true })
                 {
                     bw.DoWork += (ss, e) =>
@@ -311,7 +312,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                         {
                             ExceptionFunctions.Catch(ex, "ShowData");
                             
-                            temp = files?.SelectMany(s => s?.files)?.Where(w => w != null)?.ToList();
+                            temp = files?.SelectMany(s => s?.files)?.Where(w => w != null)?.ToList() ?? new List<Item_File_Local>();
                         }
                     };
                     bw.ProgressChanged += (s, e) =>{ };
@@ -648,6 +649,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
             {
                 try
                 {
+                    InSendProcess = true;
                     using (BackgroundWorker bw = new BackgroundWorker{ WorkerReportsProgress = true })
                     {
                         bw.DoWork += (ss, e) =>
@@ -664,7 +666,7 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                                     {
                                         ServerDataFileCheckResponse resp = storageData.CheckExistsFilesOnServer(data?.Select(s => new ServerDataFileCheck() { hash = s.hash, size = s.size }).ToList());
 
-                                        if (resp != null)
+                                        if (resp == null) { return; }
                                         {
                                             // Exists
                                             List<String> exists = data?.Where(w => resp.data?.Contains(w.hash) != true)?.Select(s => s.hash)?.ToList();
@@ -705,6 +707,8 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                                                         catch (Exception ex)
                                                         {
                                                             ExceptionFunctions.Catch(ex, "SendFiles");
+                                                            GlobalSettings.Instance.modules.notification.Notify(new NotificationItem(NotificationItem.NotificationType.error, Resources.error_send + ": " + ex.Message, NotificationItem.DisplayMode.both));
+                                                            storageData.UpdateServerStats(notexists_block.Select(s => s.hash).ToList(), Item_File_Local.ServerExchangeStatus.Error);
                                                         }
 
                                                         // NotExists Other
