@@ -89,6 +89,7 @@ namespace SyriZa.Model.FileOrFolder
                         if (temp != dst.ToLower())
                         {
                             this.Move(src_full, dst);
+                            this.filePath = dst;
                         }
                     }
                     catch (Exception ex)
