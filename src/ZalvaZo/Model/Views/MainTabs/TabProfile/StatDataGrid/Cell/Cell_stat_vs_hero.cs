@@ -104,9 +104,9 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell {
 				System.Windows.Media.DrawingVisual drawingVisual = new System.Windows.Media.DrawingVisual();
 				int width = 0;
 				int img_size = 24;
+				int y = 0;
 				using (System.Windows.Media.DrawingContext drawingContext = drawingVisual.RenderOpen())
 				{
-					int y = 0;
 					foreach (var team in heroesPerTeam)
 					{
 						foreach (var item in team)
@@ -125,7 +125,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell {
 					width += (int)stat_text.Width;
 				}
 
-				this.bmp = new System.Windows.Media.Imaging.RenderTargetBitmap(width, img_size, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+				this.bmp = new System.Windows.Media.Imaging.RenderTargetBitmap(width, System.Math.Max(img_size, y - 2), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
 				this.bmp.Render(drawingVisual);
 				this.bmp.Freeze();
 			}
