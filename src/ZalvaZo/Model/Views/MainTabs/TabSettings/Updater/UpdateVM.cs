@@ -157,7 +157,7 @@ namespace SyriZa.Model.Views.MainTabs.TabSettings.Updater
                 bw.RunWorkerCompleted += (s, e) =>
                 {
                     InScanProcess = false;
-                    checkResult = Resources.settings_updater_lastVer;
+                    checkResult = (e.Error == null && res != null) ? Resources.settings_updater_lastVer : e.Error?.Message ?? Resources.error_checking;
                     versions = null;
                     CanUpdate = false;
                     GlobalSettings.Instance.app.uiControl.setSettingsWarnIcon?.Invoke(Resources.settings1);
