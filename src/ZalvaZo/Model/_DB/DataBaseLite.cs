@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.IO;
 using System.Data.SQLite;
@@ -99,6 +100,19 @@ namespace SyriZa.Model.DB
                 }
             }
             return false;
+        }
+        protected static string FolderCondition(List<string> folders)
+        {
+            return string.Join(" or ", folders.Select((s, i) => "folder = @folder" + i + " or folder like @folderlike" + i + " escape '|'"));
+        }
+        protected static void AddFolderParameters(SQLiteCommand comm, List<string> folders)
+        {
+            for (int i = 0; i < folders.Count; i++)
+            {
+                string folder = folders[i].ToLower().TrimEnd('\\', '/');
+                comm.Parameters.Add(new SQLiteParameter("@folder" + i, folder));
+                comm.Parameters.Add(new SQLiteParameter("@folderlike" + i, folder.Replace("|", "||").Replace("%", "|%").Replace("_", "|_") + "\\%"));
+            }
         }
     }
 

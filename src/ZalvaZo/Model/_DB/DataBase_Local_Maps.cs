@@ -134,10 +134,9 @@ namespace SyriZa.Model.DB
                         if (dg_sortdirection == ListSortDirection.Descending)
                             orderBy += " desc";
                     }
-                    using (SQLiteCommand comm = new SQLiteCommand("select data,stat_file,stat_server,name from MapsStorage where " + string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i)) + " " + orderBy, conn))
+                    using (SQLiteCommand comm = new SQLiteCommand("select data,stat_file,stat_server,name from MapsStorage where " + FolderCondition(folders) + " " + orderBy, conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            comm.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(comm, folders);
 
                         using (SQLiteDataReader rdr = comm.ExecuteReader())
                         {
@@ -213,10 +212,9 @@ namespace SyriZa.Model.DB
                 try
                 {
                     CountStatData stat = new CountStatData();
-                    using (SQLiteCommand comm = new SQLiteCommand("select stat_file, count(1) cnt from MapsStorage where " + string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i)) + " group by stat_file", conn))
+                    using (SQLiteCommand comm = new SQLiteCommand("select stat_file, count(1) cnt from MapsStorage where " + FolderCondition(folders) + " group by stat_file", conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            comm.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(comm, folders);
 
                         using (SQLiteDataReader rdr = comm.ExecuteReader())
                         {
@@ -232,10 +230,9 @@ namespace SyriZa.Model.DB
                             }
                         }
                     }
-                    using (SQLiteCommand comm = new SQLiteCommand("select stat_server, count(1) cnt from MapsStorage where " + string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i)) + " group by stat_server", conn))
+                    using (SQLiteCommand comm = new SQLiteCommand("select stat_server, count(1) cnt from MapsStorage where " + FolderCondition(folders) + " group by stat_server", conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            comm.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(comm, folders);
 
                         using (SQLiteDataReader rdr = comm.ExecuteReader())
                         {
