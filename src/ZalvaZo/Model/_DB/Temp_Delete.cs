@@ -38,7 +38,8 @@ namespace SyriZa.Model.DB
         Queue<string> files;
         public void DeleteFile(string path)
         {            
-            files.Enqueue(path);
+            lock (syncRoot)
+                files.Enqueue(path);
             new Thread(() => { Save(); }).Start();
         }
         string filename { get { return FileDirectoryFunctions.PathCombine(GlobalSettings.currFolder, "deletion"); } }
