@@ -375,6 +375,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
 
         private List<Routes_Base> layers;
         private List<Layer_Base> staticLayers;
+        private Thread initThread;
 
         private int maxImgScale { get { return 3; } }
 
@@ -396,7 +397,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
         #region Init
         public RoutesViewModel()
         {
-            var t = new Thread(() =>
+            initThread = new Thread(() =>
             {
                 layers = new List<Routes_Base>()
                 {
@@ -492,7 +493,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
                     })
                 };
             });
-            t.Start();
+            initThread.Start();
         }
         #endregion
 
@@ -577,6 +578,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
             }
 
             ChangeSize();
+            initThread.Join();
             foreach (var i in staticLayers)
             {
                 i.PrepareData(players, actualPoints);
@@ -665,6 +667,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
                 return;
 
             var selectedUsers = playersList?.Where((ff) => ff?.isCheck == true)?.Select(s => s.userId)?.ToList();
+            initThread.Join();
 
             foreach (var i in layers)
             {
@@ -689,6 +692,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
                 return;
 
             var selectedUsers = (from ff in playersList where ff.isCheck select ff.userId).ToList();
+            initThread.Join();
 
             foreach (var i in layers)
             {
@@ -704,6 +708,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap
             if (mInfo == null)
                 return;
 
+            initThread.Join();
             foreach (var i in staticLayers)
             {
                 i.Draw(k, (int)imgWidth, (int)imgHeight);
