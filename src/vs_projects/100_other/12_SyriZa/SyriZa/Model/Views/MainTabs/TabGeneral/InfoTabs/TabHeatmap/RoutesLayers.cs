@@ -100,7 +100,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
                                     data.Where(w => w.playerId == sitem.Key).OrderBy(o => o.timeline).Select(sc=>new RouteData(sc.center,sc.timeline)).FirstOrDefault()
                                 });
                             if (sitem.Value.Count(c => c < sliderValue) > 0)
-                                creeps_user[sitem.Key].AddRange(sitem.Value.Select(sj => new RouteData(item.Key, sj)));
+                                creeps_user[sitem.Key].AddRange(sitem.Value.Where(c => c < sliderValue).Select(sj => new RouteData(item.Key, sj)));
                         }
                     }
 
