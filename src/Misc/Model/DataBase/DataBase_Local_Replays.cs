@@ -320,10 +320,9 @@ where id=@id", conn))
                             sort = sort + " desc";
                     }
 
-                    using (SQLiteCommand cmd = new SQLiteCommand($"select data,stat_file,stat_server,name,preview_data from ReplayStorage where {string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i))} {sort}", conn))
+                    using (SQLiteCommand cmd = new SQLiteCommand($"select data,stat_file,stat_server,name,preview_data from ReplayStorage where {FolderCondition(folders)} {sort}", conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            cmd.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(cmd, folders);
 
                         using (var r = cmd.ExecuteReader())
                         {
@@ -395,10 +394,9 @@ where id=@id", conn))
                 {
                     var statItem = new CountStatData();
 
-                    using (SQLiteCommand cmd = new SQLiteCommand($"select stat_file, count(1) cnt from ReplayStorage where {string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i))} group by stat_file", conn))
+                    using (SQLiteCommand cmd = new SQLiteCommand($"select stat_file, count(1) cnt from ReplayStorage where {FolderCondition(folders)} group by stat_file", conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            cmd.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(cmd, folders);
 
                         using (var r = cmd.ExecuteReader())
                         {
@@ -418,10 +416,9 @@ where id=@id", conn))
                         }
                     }
 
-                    using (SQLiteCommand cmd = new SQLiteCommand($"select stat_server, count(1) cnt from ReplayStorage where {string.Join(" or ", folders.Select((s, i) => "folder like @folder" + i))} group by stat_server", conn))
+                    using (SQLiteCommand cmd = new SQLiteCommand($"select stat_server, count(1) cnt from ReplayStorage where {FolderCondition(folders)} group by stat_server", conn))
                     {
-                        for (int i = 0; i < folders.Count; i++)
-                            cmd.Parameters.Add(new SQLiteParameter("@folder" + i, folders[i].ToLower() + "%"));
+                        AddFolderParameters(cmd, folders);
 
                         using (var r = cmd.ExecuteReader())
                         {
