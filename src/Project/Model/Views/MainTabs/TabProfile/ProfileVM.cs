@@ -82,6 +82,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile
             bw.RunWorkerCompleted += (s, e) =>
             {
                 InProcess = false;
+                if (e.Error != null) { process = e.Error.Message; bw.Dispose(); return; }
                 Func<StatReturnData, List<string>, bool> excluded = (i, ex) => i.team_left.Concat(i.team_right).Any(p => ex.Contains(p.name?.ToLower()));
                 var personal = items?.Where(w => w.personalStat && !excluded(w, exPS)).ToList() ?? new List<StatReturnData>();
                 personalStat.UI_Update_DataView(personalStat.factory.CalculateStat(f, personal, true));
