@@ -309,13 +309,13 @@ namespace EvmeRa.Data
 
                         var x11_search_30 = x11_search.
                             Where(w_x11 => w_x11.timing <= sel.timing && w_x11.timing > sel.timing - 30000).
-                            GroupBy(g => new al<float, float>(g.x, g.y)).Select(g => g.Last()).OrderBy(o => o.timing).ToList(); // last thing
+                            GroupBy(g => new Pair<float, float>(g.x, g.y)).Select(g => g.Last()).OrderBy(o => o.timing).ToList(); // last thing
 
                         // 120 seconds
 
                         var x11_search_120 = x11_search.
                             Where(w_x11 => w_x11.timing <= sel.timing && w_x11.timing > sel.timing - 120000).
-                            GroupBy(g => new al<float, float>(g.x, g.y)).Select(g => g.Last()).OrderBy(o => o.timing).ToList(); // last thing
+                            GroupBy(g => new Pair<float, float>(g.x, g.y)).Select(g => g.Last()).OrderBy(o => o.timing).ToList(); // last thing
 
                         var search_for = creatures.Where(w => build.xy.Count > 0 && w.xy.Count(ww => _containsCoord(ww.x, ww.y, build.xy[0].x, build.xy[0].y, 2000)) > 0).ToList();
 

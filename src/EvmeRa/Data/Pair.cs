@@ -1,12 +1,12 @@
 namespace EvmeRa.Data
 {
     /// <summary>A pair compared by value (a grouping key).</summary>
-    internal class al<T1, T2>
+    internal class Pair<T1, T2>
     {
         public T1 a { get; private set; }
         public T2 b { get; private set; }
 
-        public al(T1 a, T2 b)
+        public Pair(T1 a, T2 b)
         {
             this.a = a;
             this.b = b;
@@ -14,7 +14,7 @@ namespace EvmeRa.Data
 
         public override bool Equals(object obj)
         {
-            return obj is al<T1, T2> other && Equals(a, other.a) && Equals(b, other.b);
+            return obj is Pair<T1, T2> other && Equals(a, other.a) && Equals(b, other.b);
         }
 
         public override int GetHashCode()
