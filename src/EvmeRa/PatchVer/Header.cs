@@ -110,7 +110,7 @@ public class Header
         return memoryStream.ToArray();
     }
 
-    internal void UpdateVersion(uint decompressedDataSize, uint compressedFileSize, uint blockCount)
+    internal void UpdateSizes(uint decompressedDataSize, uint compressedFileSize, uint blockCount)
     {
         this.decompressedDataSize = decompressedDataSize;
         this.compressedFileSize = compressedFileSize;

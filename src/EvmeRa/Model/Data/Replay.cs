@@ -391,7 +391,7 @@ namespace EvmeRa.Model.Data
                         {
                             
                             byte[] headerByte = header.Serialize();
-                            header.UpdateVersion((uint)datas.Length,(uint)(m3.Length + headerByte.Length), (uint)blockCount);
+                            header.UpdateSizes((uint)datas.Length,(uint)(m3.Length + headerByte.Length), (uint)blockCount);
                             w.Write(header.Serialize());
 
                             w.Write(m.ToArray());
