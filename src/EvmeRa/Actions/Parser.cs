@@ -227,16 +227,11 @@ namespace EvmeRa.Actions
 
                 default:
                     {
-                        var flag = Resources.d_Unknown_command;
-                        action.SetAbility(ActionData.ActionType.None, flag + ": " + AbilityFlagName);
+                        action.SetAbility(ActionData.ActionType.None, Resources.d_Unknown_command + ": " + AbilityFlagName);
                         break;
                     }
             }
-            bool IsNullOfWhiteSpace;
-            {
-                IsNullOfWhiteSpace = string.IsNullOrWhiteSpace(action.ability);
-                return action;
-            }
+            return action;
         }
 
         public static ActionData GetItemID(uint ItemID)

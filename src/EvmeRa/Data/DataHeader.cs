@@ -30,12 +30,9 @@ namespace EvmeRa.Data
             byte[] data = Serialize();
             uint crc32_1 = System.BitConverter.ToUInt32(crc32Caller.ComputeHash(data), 0);
             uint crc32_2 = System.BitConverter.ToUInt32(crc32Caller.ComputeHash(CompressData), 0);
-            var xxxx = (crc32_2 ^ crc32_2 << 16) & 0xFFFF0000;
-            var xxxx2 = (crc32_1 ^ crc32_1 >> 16) & 0x0000FFFF;
-            uint a = xxxx & 0xFFFF0000;
-            uint b = xxxx2 & 0x0000FFFF;
-            uint c = a | b;
-            t1 = c;
+            var dataCrcHigh = (crc32_2 ^ crc32_2 << 16) & 0xFFFF0000;
+            var headerCrcLow = (crc32_1 ^ crc32_1 >> 16) & 0x0000FFFF;
+            t1 = dataCrcHigh | headerCrcLow;
         }
 
         internal DataHeader(BinaryReader reader)

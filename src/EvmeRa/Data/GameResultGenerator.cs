@@ -27,7 +27,7 @@ namespace EvmeRa.Data
             if (mode == Replay.Mode.Save)
             {
 
-                maxUnknown = (uint) (l_LeaveData.Count == 0 ? 0: l_LeaveData.Select(s => s.unknownParamOfLeaveAction).Distinct().Count() > 1 ? l_LeaveData.Max(o => o.unknownParamOfLeaveAction) : 0);
+                maxUnknown = l_LeaveData.Count == 0 ? 0: l_LeaveData.Select(s => s.unknownParamOfLeaveAction).Distinct().Count() > 1 ? l_LeaveData.Max(o => o.unknownParamOfLeaveAction) : 0;
                 saverId = this.GetSaverId(header, playerRecords, l_LeaveData, timeslots);
                 if (saverId == 100)
                 {

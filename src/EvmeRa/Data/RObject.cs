@@ -154,8 +154,7 @@ namespace EvmeRa.Data
             SetXY();
 
             names = new List<obj_name>();
-            var _is_build = ao.Count(w => w.objectType == ActionData.ItemType.Build);
-            isBuild = _is_build > 0;
+            isBuild = ao.Count(w => w.objectType == ActionData.ItemType.Build) > 0;
 
             var fiter = new List<string>() { "ugol", "Aent", "egol", "ngol", "0x32000D00", "0xB3000D00"  };
             foreach (var a in ordered)

@@ -166,11 +166,7 @@ namespace EvmeRa.Data.Model
                 if (timeslots != null)
                 {
                     
-                   return timeslots.Sum(s => {
-                       var el = s.actions.Count;
-                        
-                       return el;
-                   });
+                   return timeslots.Sum(s => s.actions.Count);
                 }
 
                 return 0;
@@ -188,9 +184,7 @@ namespace EvmeRa.Data.Model
                     return timeslots.Sum(s => {
                         var pa = s.actions.Count(w => w.isAPM);
                         if (playedTime == null || playedTime.Value.TotalMilliseconds == 0 || pa == 0) return 0;
-                        var tMap = (double)((double)(pa * 1000d * 60d) / (playedTime?.TotalMilliseconds));
-                        
-                        return tMap;
+                        return (double)(pa * 1000d * 60d / playedTime?.TotalMilliseconds);
                     });
 
 

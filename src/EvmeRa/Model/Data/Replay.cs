@@ -280,8 +280,7 @@ namespace EvmeRa.Model.Data
                 case 0x22:
                     return new RD_0x22(reader, global_time);
                 case 0x23:
-                    RD_0x23 t = new RD_0x23(reader, global_time);
-                    return t;
+                    return new RD_0x23(reader, global_time);
                 case 0x2F:
                     return new RD_0x2F(reader, global_time);
                 case 0x00:
