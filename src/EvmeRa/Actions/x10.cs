@@ -472,7 +472,7 @@ namespace EvmeRa.Actions
             return new ActionText(ActionText.ActionKind.Selections) {
                 parts = new List<ActionTextPart> {
                     new ActionTextPart("(" + id.ToString() + ")", BitConverter.ToString(BitConverter.GetBytes((short)id))),
-                    new ActionTextPart(string.Format((selectMode == 0x01) ? Properties.Resources.d_select_count_obj : Properties.Resources.d_deselect_count_obj, selectionCount)),
+                    new ActionTextPart(string.Format(isSelect ? Properties.Resources.d_select_count_obj : Properties.Resources.d_deselect_count_obj, selectionCount)),
                     new ActionTextPart(string.Join(", ", objects.Select(s => parseText(formObjId(s.objectID1, s.objectID2), null, param))), objids, true)
                 },
                 debugInfo = "objectID: " + objids

@@ -285,7 +285,7 @@ namespace EvmeRa.Data.Model
                            w.actType==ActionData.ActionType.StartUpgrade|| w.actType == ActionData.ActionType.StartUpgradeTo)
                        {
 
-                           if (w.race != 0 && w.race != Race.Neutral && w.race != Race.Daemon && w.race !=Race.Selectable && w.race !=Race.Random)
+                           if (w.race != Race.Unknown && w.race != Race.Neutral && w.race != Race.Daemon && w.race !=Race.Selectable && w.race !=Race.Random)
                            return true;
                     }
                     return false;
