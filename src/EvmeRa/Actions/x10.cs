@@ -128,7 +128,7 @@ namespace EvmeRa.Actions
             return null;
         }
 
-        public ActionData GetItemType()
+        public ActionData GetActionData()
         {
             if (data != null) {
                 return data;

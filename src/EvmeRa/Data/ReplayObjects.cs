@@ -29,12 +29,12 @@ namespace EvmeRa.Data
 
             players = this.teams.SelectMany(s => s.players, (s, ss) => ss).ToList();
 
-            FormReplayObjects3(timeSlots);
-            FormReplayObjects3_1(ref list);
-            FormReplayObjects3_2(ref list);
+            CollectActionObjects(timeSlots);
+            GroupIntoGameObjects(ref list);
+            MatchBuildOrders(ref list);
         }
 
-        private void FormReplayObjects3_2(ref List<ActionObject> list)
+        private void MatchBuildOrders(ref List<ActionObject> list)
         {
             foreach (RObject i in gameObjects.FindAll(w => w.isBuild && !w.HasCreationRecord))
             {
@@ -47,7 +47,7 @@ namespace EvmeRa.Data
             }
         }
 
-        private void FormReplayObjects3_1(ref List<ActionObject> list)
+        private void GroupIntoGameObjects(ref List<ActionObject> list)
         {
             gameObjects = new List<RObject>();
             gameObjects.Add(
@@ -120,7 +120,7 @@ namespace EvmeRa.Data
             }
         }
 
-        private void FormReplayObjects3(List<TimeSlot> timeSlots)
+        private void CollectActionObjects(List<TimeSlot> timeSlots)
         {
             try
             {
@@ -265,7 +265,7 @@ namespace EvmeRa.Data
             d =>
             d.Value.SelectMany(s => s.actions.Where(w => (w is x11 || w is x12)).Select(ss => (ss as x11)).Where(w =>
                 {
-                    var element = w.GetItemType();
+                    var element = w.GetActionData();
 
                     if (element != null && (element.itemType == ActionData.ItemType.Neutral || element.itemType == ActionData.ItemType.Buff || element.itemType == ActionData.ItemType.Item || element.itemType == ActionData.ItemType.ItemAbility || element.itemType == ActionData.ItemType.ActionItem_Use || (element.itemType == ActionData.ItemType.Ability && (element.code == "Afla" || element.code == "Xfla" || element.code == "0x5C000D00"))))
                     {
