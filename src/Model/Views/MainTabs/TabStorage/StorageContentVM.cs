@@ -853,9 +853,9 @@ namespace SyriZa.Model.Views.MainTabs.TabStorage
                     {
                         try
                         {
-                            SimpleWindow btn = new SimpleWindow(p, new ReplayInfoTabsViewModel(p));
-                            btn.Show();
-                            btn.Focus();
+                            SimpleWindow window = new SimpleWindow(p, new ReplayInfoTabsViewModel(p));
+                            window.Show();
+                            window.Focus();
                         }
                         catch (Exception ex)
                         {

@@ -424,7 +424,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo {
                     gameResult = s.gameResult.ToString(),
                     team = s.team,
                     IsObs = s.IsObs,
-                    players = s.players.Select(p => new TabGeneralInfo.GeneraFilelInfo.Player(p, s.gameResult, true)).ToList()
+                    players = s.players.Select(p => new TabGeneralInfo.GeneralFileInfo.Player(p, s.gameResult, true)).ToList()
                 }).OrderBy(o => o.team));
 
                 mapPreview = Helpers.ImageHelper.GetMapImg(replay.generalInfo.mapSHA, replay.generalInfo.gameSettings.mapChecksum);
@@ -517,7 +517,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo {
             }
         }
 
-        public List<SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneraFilelInfo.Player> players { get; set; }
+        public List<SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneralFileInfo.Player> players { get; set; }
         public string gameResult { get; set; }
     }
 }

@@ -43,7 +43,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
                 }
             }
 
-            public int strokeThickness
+            public int size
             {
                 get
                 {
@@ -106,9 +106,9 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
                     Fill = s.color,
                     StrokeThickness = 1,
                     Stroke = Brushes.Black,
-                    Width = s.strokeThickness,
-                    Height = s.strokeThickness,
-                    Margin = new Thickness(s.p.X - s.strokeThickness / 2, s.p.Y - s.strokeThickness / 2, 0, 0)
+                    Width = s.size,
+                    Height = s.size,
+                    Margin = new Thickness(s.p.X - s.size / 2, s.p.Y - s.size / 2, 0, 0)
                 })
             ); 
         }

@@ -150,10 +150,10 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
                                     double xy1 = cc[i - 1].p.X - cc[i].p.X;
                                     double xy2 = cc[i - 1].p.Y - cc[i].p.Y;
 
-                                    double time = Math.Atan(xy1 / xy2) * 180 / Math.PI;
+                                    double angle = Math.Atan(xy1 / xy2) * 180 / Math.PI;
                                     if (xy2 > 0)
-                                        time = 180 - time * -1;
-                                    geometry.Transform = new RotateTransform(time, p3.X, p3.Y);
+                                        angle = 180 - angle * -1;
+                                    geometry.Transform = new RotateTransform(angle, p3.X, p3.Y);
 
                                     dc.DrawGeometry(color2, new Pen(color2, 1), geometry);
 

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Media;
 
-namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneraFilelInfo
+namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabGeneralInfo.GeneralFileInfo
 {
     public class Player : OnPropertyChange
     {
