@@ -527,7 +527,7 @@ namespace SyriZa.Model.Views
 
             mainTabs = new ObservableCollection<MainTabItem>
             {
-                { new MainTabItem (MainTabItem.MainTabType.INTEGRATION,"grs0", Properties.Resources.folder_w ,Properties.Resources.Local_Folder,Properties.Resources.desc_General,
+                { new MainTabItem (MainTabItem.MainTabType.GENERAL_LOCAL,"grs0", Properties.Resources.folder_w ,Properties.Resources.Local_Folder,Properties.Resources.desc_General,
                 new GeneralVM(FolderViewerVM.Type.Local))
                 { } },
                 { new MainTabItem (MainTabItem.MainTabType.GENERAL_REMOTE,"grs1", Properties.Resources.remsearch ,Properties.Resources.Search_sites,Properties.Resources.desc_General_Remote,

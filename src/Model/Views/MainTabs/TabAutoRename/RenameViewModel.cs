@@ -508,7 +508,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                 if (SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_player_tags?.Count > 0)
                 {
-                    temp.AddRange(SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_player_tags.Select(s => (NameConcatControlVM.RenameItem)new NameConcatControlVM.RenameItem(null, s, Brushes.LightGray, null, true, true)));
+                    temp.AddRange(SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_player_tags.Select(s => new NameConcatControlVM.RenameItem(null, s, Brushes.LightGray, null, true, true)));
                 }
 
                 this.playerRule = new NameConcatControlVM(
@@ -541,7 +541,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
                     new NameConcatControlVM.RenameItem("Game_Length_Sec", SyriZa.Properties.Resources.Game_Length_Sec, Brushes.Tan, (replay) => { return (replay as Replay).header.gameLength / 1000; }, false, true),
                     new NameConcatControlVM.RenameItem("ReplayVersion", SyriZa.Properties.Resources.ReplayVersion, Brushes.Yellow, (replay) => { Replay r = replay as Replay; return "1." + (r.header.verNumber > 10000 ? r.header.verNumber - 10000 : r.header.verNumber) + "." + r.header.buildNum; }, false, true),
                     new NameConcatControlVM.RenameItem("Game_Version", SyriZa.Properties.Resources.Game_Version, Brushes.PaleGoldenrod, (replay) => { Replay r = replay as Replay; ReplayVersion version = SyriZa.Settings.Global.GlobalSettings.Instance.FindVersions(r.header.verNumber, r.header.buildNum).FirstOrDefault(); return version?.patch ?? "1." + (r.header.verNumber > 10000 ? r.header.verNumber - 10000 : r.header.verNumber) + "(" + r.header.buildNum + ")"; }, false, true),
-                    new NameConcatControlVM.RenameItem("Game_Mode", SyriZa.Properties.Resources.Game_Mode, Brushes.Violet, (replay) => {Replay r = replay as Replay; ReplayGameType rgt = r.gameType; string rgts = rgt.ToString(); if(rgts.StartsWith("v")){ return rgts[1] + rgts; } else { return r.gameType; } }, false, true),
+                    new NameConcatControlVM.RenameItem("Game_Mode", SyriZa.Properties.Resources.Game_Mode, Brushes.Violet, (replay) => {Replay r = replay as Replay; string rgts = r.gameType.ToString(); if(rgts.StartsWith("v")){ return rgts[1] + rgts; } else { return r.gameType; } }, false, true),
                     new NameConcatControlVM.RenameItem("Map", SyriZa.Properties.Resources.Map, Brushes.GreenYellow, (replay) => {
                         string map = (replay as Replay).generalInfo.Map;
                         map = map.Replace("/","\\").Split('\\').LastOrDefault();
@@ -567,7 +567,7 @@ namespace SyriZa.Model.Views.MainTabs.TabAutoRename
 
                 if (SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_file_tags?.Count > 0)
                 {
-                    temp.AddRange(SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_file_tags.Select(s => (NameConcatControlVM.RenameItem)new NameConcatControlVM.RenameItem(null, s, Brushes.LightGray, null, true, true)));
+                    temp.AddRange(SyriZa.Settings.Global.GlobalSettings.Instance.app.rename_template.custom_file_tags.Select(s => new NameConcatControlVM.RenameItem(null, s, Brushes.LightGray, null, true, true)));
                 }
 
                 this.fileNameRule = new NameConcatControlVM(

@@ -232,7 +232,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile
                     }
                     heroes = new ObservableCollection<PI>(Fix(heroes_temp).OrderByDescending(o => o.sort_value));
 
-                    heroes_best = new ObservableCollection<ImgData>((heroes.Select(s => (s.data as ListInfo).list) as IEnumerable<ObservableCollection<ImgData>>).FirstOrDefault());
+                    heroes_best = new ObservableCollection<ImgData>(heroes.Select(s => (s.data as ListInfo).list).FirstOrDefault());
 
 
 

@@ -192,7 +192,7 @@ namespace SyriZa.Model.Views.MainTabs.TabSwitcher
                     var err = null as string;
                     bw.DoWork += (ss, e) =>
                     {
-                        try { switcher.Switch(null, 0, (v, t) => bw.ReportProgress(v, t), true); }
+                        try { switcher.Switch(null, VersionType.None, (v, t) => bw.ReportProgress(v, t), true); }
                         catch (Exception er) { ExceptionFunctions.Catch(er, "IRestore"); err = er.ToString(); }
                     };
                     bw.ProgressChanged += (s, e) => { GlobalSettings.Instance.app.uiControl.setLoadingScreen?.Invoke(true, e.UserState.ToString()); };
@@ -220,7 +220,7 @@ namespace SyriZa.Model.Views.MainTabs.TabSwitcher
                     var err = null as string;
                     bw.DoWork += (ss, e) =>
                     {
-                        try { switcher.Switch(new Version(selectedTargetVersion), selectedTargetVersionType?.value ?? 0, (v, t) => bw.ReportProgress(v, t), true); }
+                        try { switcher.Switch(new Version(selectedTargetVersion), selectedTargetVersionType?.value ?? VersionType.None, (v, t) => bw.ReportProgress(v, t), true); }
                         catch (Exception er) { ExceptionFunctions.Catch(er, "IPatchGame"); err = er.ToString(); }
                     };
                     bw.ProgressChanged += (s, e) => { GlobalSettings.Instance.app.uiControl.setLoadingScreen?.Invoke(true, e.UserState.ToString()); };

@@ -201,9 +201,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
             {
                 displayResult?.Invoke(FolderViewerVM.Mode.View, FolderViewerVM.Type.Local, null);
 
-                List<Item_Base> ochecked = FolderFileFunctions.FolderExplorer(selected_folder, IsInclSubFolders);
-
-                displayResult?.Invoke(FolderViewerVM.Mode.View, FolderViewerVM.Type.Local, ochecked);
+                displayResult?.Invoke(FolderViewerVM.Mode.View, FolderViewerVM.Type.Local, FolderFileFunctions.FolderExplorer(selected_folder, IsInclSubFolders));
 
                 processes = new List<proc>();
             }));

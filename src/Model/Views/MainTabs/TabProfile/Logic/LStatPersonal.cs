@@ -182,8 +182,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.Logic
 
                     newrow.AddRange(personalGroupSt_c.Values);
 
-                    var x = newrow.ToArray();
-                    tableData.Rows.Add(x);
+                    tableData.Rows.Add(newrow.ToArray());
                 }
                 
             }

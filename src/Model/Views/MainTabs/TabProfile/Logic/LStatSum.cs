@@ -73,8 +73,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.Logic {
                 dataTable.Rows.Add(new List<Cell_base>() { new Cell_text(Resources.Any_Map, Brushes.WhiteSmoke, true) }.Concat(mapData.Select(s => CountStat(filter, s.Value, Brushes.WhiteSmoke, true))).ToArray());
             }
 
-            LProfileView_StatResult res = new LProfileView_StatResult() { columnHeaders = columnHeaders, tableData = dataTable, filter = filter, items = items };
-            return res;
+            return new LProfileView_StatResult() { columnHeaders = columnHeaders, tableData = dataTable, filter = filter, items = items };
         }
 
 

@@ -156,7 +156,7 @@ namespace SyriZa.Model.Views.MainTabs.TabProfile.StatDataGrid.Cell {
 						if (c == 0) //quem aparece ŕ esquerda
 						{
 							heroesTeams[c].text.TextAlignment = System.Windows.TextAlignment.Right;
-							int modifyText = (int)(imgSize + 2) * maxHeroPerPlayer;
+							int modifyText = (imgSize + 2) * maxHeroPerPlayer;
 							int stat2Width = (int)(heroesTeams[c].text.Width > modifyText ? heroesTeams[c].text.Width - modifyText + 10 : 0);
 							teamOffset_x = (int)(heroesTeams[c].text.Width > modifyText ? heroesTeams[c].text.Width + 10 : modifyText);
 							dict_x += stat2Width;

@@ -26,14 +26,12 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.TabHeatmap.RoutesLayer
             if (getMapInfo?.Invoke() is not MapInfo mi)
                 return;
 
-            var addedImg = mi;
-
             if (scaledImgWidth <= 0 || scaledImgHeight <= 0)
                 return;
 
             var iconSize = 18f;
 
-            updateContainer?.Invoke(addedImg.data.resp_minimapObjects.Select(s =>
+            updateContainer?.Invoke(mi.data.resp_minimapObjects.Select(s =>
             {
                 System.Drawing.Bitmap? bit = null;
 
