@@ -813,10 +813,10 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                 {
                     if (!string.IsNullOrWhiteSpace(selected_value))
                     {
-                        var echece = loadSuggestionsDelegate?.Invoke(code, selected_value);
-                        if (echece != null)
+                        var suggestions = loadSuggestionsDelegate?.Invoke(code, selected_value);
+                        if (suggestions != null)
                         {
-                            res = echece;
+                            res = suggestions;
                             return;
                         }
                         res = saved.Where(w => w.name?.ToLower().Contains(selected_value?.ToLower()) == true).ToList();
@@ -933,7 +933,7 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                 }).ToList()
             };
         }
-        #region HEXYZ
+        #region Player, hero and unit filters
         private delegate void UpdateCBData(List<idname> list, bool dropdown);
         public class Player : OnPropertyChange
         {
@@ -1135,10 +1135,10 @@ namespace SyriZa.Model.Views.MainTabs.TabGeneral.Search
                     {
                         if (!string.IsNullOrWhiteSpace(selected_value))
                         {
-                            var echece = loadSuggestionsDelegate?.Invoke(code, selected_value);
-                            if (echece != null)
+                            var suggestions = loadSuggestionsDelegate?.Invoke(code, selected_value);
+                            if (suggestions != null)
                             {
-                                res = echece;
+                                res = suggestions;
                                 return;
                             }
                             res = saved.Where(w => w.name?.ToLower().Contains(selected_value?.ToLower()) == true).ToList();

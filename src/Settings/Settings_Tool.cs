@@ -59,7 +59,7 @@ namespace SyriZa.Settings.Tool
         [JsonIgnore]
         internal ShowReplaySiteInfo showReplaySiteInfo;
         [JsonIgnore]
-        internal SetGuid сlearReplayInfoTabs;
+        internal SetGuid clearReplayInfoTabs;
         [JsonIgnore]
         public SetString parseAndShowReplayDataInTab;
         [JsonIgnore]

@@ -37,7 +37,7 @@ namespace SyriZa.Switcher
                 settings.checksum = GlobalSettings.Instance.db_Remote_Common?.GetSwitcherData(DataBase_Remote_Common.MPQType.mpq_ne) ?? new List<ToolSettings_Switcher.CheckSumData>();
             }
 
-            var isNewMpq = false;
+            var checksumIsValid = false;
 
             if (!string.IsNullOrWhiteSpace(settings.mpqPath))
             {
@@ -49,10 +49,10 @@ namespace SyriZa.Switcher
                     GlobalSettings.Instance.modules.notification.Notify(new Modules.Module_Notification.NotificationItem(Modules.Module_Notification.NotificationItem.NotificationType.info, Properties.Resources.switcher_Netease + ": " + Properties.Resources.switcher_newMPQ, Modules.Module_Notification.NotificationItem.DisplayMode.both));
                 }
 
-                isNewMpq = settings.checksum.Count == 0 || checksum != null || settings.checksum.Count(c => c.checksum == 0) > 0;
+                checksumIsValid = settings.checksum.Count == 0 || checksum != null || settings.checksum.Count(c => c.checksum == 0) > 0;
             }
 
-            return !string.IsNullOrWhiteSpace(settings.mpqPath) && settings.mpqPath.FileExists() && isNewMpq;
+            return !string.IsNullOrWhiteSpace(settings.mpqPath) && settings.mpqPath.FileExists() && checksumIsValid;
         }
 
         protected override void SwitchToVersion(System.Version version, VersionType vtype, SetReportProgress reportProgress, bool replace_files)

@@ -40,7 +40,7 @@ namespace SyriZa.Model.Helpers.Search
 
 			int empcount = searchParams.GroupBy(g => g.team ?? "")?.Where(w => !string.IsNullOrWhiteSpace(w.Key))?.Count() ?? 0;
 			List<string> ssStrs = searchParams.GroupBy(g => g.team ?? "")?.Select(s => string.Join(string.Empty, Enumerable.Range(1, gcount).Select(sr => string.Format(@".*\b(?!\{0})", sr))) + "(" + string.Join("|", s.Select(ss => string.Format("{0};", ss.guid)).OrderBy(o => o)) + ").*").ToList();
-			string genderPattern = "^" + string.Join((gcount > 1) ? " VS " : string.Empty, ssStrs.OrderBy(o => o)) + "$";
+			string teamsPattern = "^" + string.Join((gcount > 1) ? " VS " : string.Empty, ssStrs.OrderBy(o => o)) + "$";
 			string vsPattern = string.Join(string.Empty, searchParams.Select(s => string.Format("{0};", s.guid)).OrderBy(o => o).ToList());
 			string tryStr = string.Join(" VS ", tmember.Select(s => string.Join(string.Empty, s.Value.Select(ss => string.Format("{0};", ss)).OrderBy(o => o))).OrderBy(o => o));
 			string tryStr2 = string.Join(string.Empty, tmember.Values.SelectMany(s => s).Distinct().Select(ss => string.Format("{0};", ss)).OrderBy(o => o));
@@ -53,7 +53,7 @@ namespace SyriZa.Model.Helpers.Search
 					{ return true; }
 				}
 			}
-			regex = new Regex(genderPattern);
+			regex = new Regex(teamsPattern);
 			if ((gcount > 1 && regex.IsMatch(tryStr)))
 			{ return true; }
 

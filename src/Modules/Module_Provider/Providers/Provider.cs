@@ -67,7 +67,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
 
         #endregion
 
-        #region Check Сreditentional
+        #region Check connection
 
         public bool checkConnection(bool manual = false)
         {
