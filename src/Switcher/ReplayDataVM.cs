@@ -247,7 +247,7 @@ namespace SyriZa.Switcher
             {
                 return new WizardCommand(new Action(() =>
                 {
-                    selectVersionAndMap?.Invoke(selected_version, (VersionType)(selected_version_type?.value ?? 0), selected_map);
+                    selectVersionAndMap?.Invoke(selected_version, selected_version_type?.value ?? VersionType.None, selected_map);
                     close?.Invoke();
                 }),
                 new Func<bool>(() => (string.IsNullOrWhiteSpace(selectedVer) == false || needSwitch == false) && string.IsNullOrWhiteSpace(selectedMap) == false));

@@ -18,11 +18,9 @@ namespace SyriZa.Switcher
 
         public override bool IsValid_game()
         {
-            var res = false;
             var big = !string.IsNullOrWhiteSpace(settings.gameFolderPath) && settings.gameFolderPath.FileExists();
             var small = settings.gameFolderPath.FileExists();
-            res = (big && small);
-            return res;
+            return big && small;
         }
 
         public override bool IsValid_mpq()

@@ -114,10 +114,8 @@ namespace SyriZa.ViewModel
                                         try
                                         {
                                             var prov = GlobalSettings.Instance.modules.provider.map_storage;
-                                            var sha1 = hash;
-                                            var destPath = ofd.FileName;
                                             var progress = bw_ReportProgress ?? (bw_ReportProgress = (s, ee) => { bw.ReportProgress(s, ee); });
-                                            downloaded = prov.DownloadMap(sha1, destPath, progress);
+                                            downloaded = prov.DownloadMap(hash, ofd.FileName, progress);
                                         }
                                         catch (Exception eee)
                                         {
@@ -167,8 +165,7 @@ namespace SyriZa.ViewModel
                     }
                 }, () =>
                 {
-                    var result = !FileExists(path) && canBeDownloaded;
-                    return result;
+                    return !FileExists(path) && canBeDownloaded;
                 });
             }
         }

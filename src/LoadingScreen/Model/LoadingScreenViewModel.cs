@@ -187,8 +187,7 @@ namespace SyriZa.LoadingScreen.Model
                                 break;
 
                             case StartMode.LoadFile:
-                                var view = new SimpleWindow(filePath, new SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.ReplayInfoTabsViewModel(filePath));
-                                view.Show();
+                                new SimpleWindow(filePath, new SyriZa.Model.Views.MainTabs.TabGeneral.InfoTabs.ReplayInfoTabsViewModel(filePath)).Show();
                                 break;
                         }
                     }

@@ -85,8 +85,7 @@ namespace SyriZa.Model.FileOrFolder
                     {
                         string dir = FileDirectoryFunctions.GetDirectoryName(src_full);
                         string dst = FileDirectoryFunctions.PathCombine(dir, fileName);
-                        string temp = src_full.ToLower();
-                        if (temp != dst.ToLower())
+                        if (src_full.ToLower() != dst.ToLower())
                         {
                             this.Move(src_full, dst);
                             this.filePath = dst;

@@ -24,18 +24,13 @@ namespace SyriZa.Model.Helpers
 
 		public static IEnumerable<string[]> GetFiles(string folder, bool includeSubfolders, List<string> fileFormats = null)
 		{
-			var fileFormatsCheker = new
-			{
-				fileFormats = fileFormats
-			};
-
-			var files = FileDirectoryFunctions.GetFiles(folder, Delimon.Win32.IO.SearchOption.TopDirectoryOnly).Where(w => fileFormatsCheker.fileFormats.Find(f => f.ToLower() == FileDirectoryFunctions.GetExtension(w).ToLower()) != null).ToArray();
+			var files = FileDirectoryFunctions.GetFiles(folder, Delimon.Win32.IO.SearchOption.TopDirectoryOnly).Where(w => fileFormats.Find(f => f.ToLower() == FileDirectoryFunctions.GetExtension(w).ToLower()) != null).ToArray();
 			yield return files;
 
 			if (includeSubfolders)
 			{
 				var subfolders = FileDirectoryFunctions.GetDirectories(folder, Delimon.Win32.IO.SearchOption.TopDirectoryOnly);
-				foreach (var subfolder in subfolders) if (!GlobalSettings.Instance.app.closing) foreach (var files2 in GetFiles(subfolder, includeSubfolders, fileFormatsCheker.fileFormats)) if (!GlobalSettings.Instance.app.closing) if (files2.Length > 0) yield return files2;
+				foreach (var subfolder in subfolders) if (!GlobalSettings.Instance.app.closing) foreach (var files2 in GetFiles(subfolder, includeSubfolders, fileFormats)) if (!GlobalSettings.Instance.app.closing) if (files2.Length > 0) yield return files2;
 			}
 		}
 

@@ -56,15 +56,15 @@ namespace SyriZa.Model.Helpers
 					stat_l = $"{l2}/{games_all - wins_all}",
 					stat_w = $"{w}/{wins_all}"
 					,
-					k_w_G = (double)w / games_all
+					k_w_G = w / games_all
 					,
-					k_l_G = (double)l / games_all
+					k_l_G = l / games_all
 					,
-					k_g_G = (double)g / games_all
+					k_g_G = g / games_all
 					,
-					k_w_W = (double)w / wins_all
+					k_w_W = w / wins_all
 					,
-					k_w_l = (double)w / l
+					k_w_l = w / l
 				});
 			}
 			return Fix(temp);

@@ -198,7 +198,7 @@ namespace SyriZa.Model.Switcher {
 			try {
 				//Disable protected mode for TFT
 				using (RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(@"Software\Blizzard Entertainment\Warcraft III", RegistryKeyPermissionCheck.ReadWriteSubTree)) {
-					RegKey?.SetValue(@"Allow Local Files", unchecked((int)0x00000001));
+					RegKey?.SetValue(@"Allow Local Files", 1);
 				}
 				//Create appkey one only
 				using (RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(appRegKey, RegistryKeyPermissionCheck.ReadWriteSubTree)) {

@@ -29,14 +29,13 @@ namespace SyriZa.Modules.Module_Provider.Providers {
     }
 
     public List<DownloadFileInfo> DownloadReplay(string hash, string FileName, SetReportProgress report) {
-      var ret = DownloadFiles_RegRu(new List<DownloadFileInfo> {
+      return DownloadFiles_RegRu(new List<DownloadFileInfo> {
                                                                  new DownloadFileInfo {
                                                                                         file_name = FileDirectoryFunctions.GetFileName(FileName), 
                                                                                         file_path = FileName, 
                                                                                         link = FileDirectoryFunctions.PathCombine("replay", hash)
                                                                  }
                                                }, report, true);
-      return ret;
     }
   }
 }

@@ -113,7 +113,7 @@ namespace SyriZa.Model.DB
 
                     try
                     {
-                        item = new ReplayItem(file, (string)null);
+                        item = new ReplayItem(file);
                     }
                     catch (Exception ex)
                     {

@@ -224,8 +224,7 @@ namespace SyriZa.Model.Helpers.Search
 				return null;
 			}
 
-			var unitsListStat = timeslots.SelectMany(s => s.actions).Where(w => w.data != null && w.data.itemType == ActionData.ItemType.Unit && w.data.actType == ActionData.ActionType.StartTrainUnit)?.GroupBy(g => g.data.code)?.Select(s => new SUnitData(s.FirstOrDefault()?.data?.itemName, s.Count()))?.ToList();
-			return unitsListStat;
+			return timeslots.SelectMany(s => s.actions).Where(w => w.data != null && w.data.itemType == ActionData.ItemType.Unit && w.data.actType == ActionData.ActionType.StartTrainUnit)?.GroupBy(g => g.data.code)?.Select(s => new SUnitData(s.FirstOrDefault()?.data?.itemName, s.Count()))?.ToList();
 		}
 	}
 }

@@ -535,8 +535,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
 
         private string FixUrl(string link)
         {
-            link = link?.Replace("\\", "/");
-            return link;
+            return link?.Replace("\\", "/");
         }
     }
 }

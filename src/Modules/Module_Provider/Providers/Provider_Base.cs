@@ -318,8 +318,7 @@ namespace SyriZa.Modules.Module_Provider.Providers
             {
                 try
                 {
-                    string req = request + $"&page={page}";
-                    return Send(url, req, CreateHeader());
+                    return Send(url, request + $"&page={page}", CreateHeader());
                 }
                 catch (Exception e)
                 {
