@@ -89,4 +89,10 @@ public class RuleTests
         w.PlayerSubRecords = new byte[] { 0x39, 0x03, 0, 0, 0, 0 };
         Assert.Equal(new[] { "Alice", "Bob" }, new Replay(w.ToBytes()).GetPlayers(true).Select(p => p.Name));
     }
+
+    [Fact]
+    public void ChatItemFromTextSerializesAsAChatLine()
+    {
+        Assert.Equal(new byte[] { 0, 8, 0, 0x20, 0, 0, 0, 0, (byte)'g', (byte)'g', 0 }, new ChatItem("gg").Serialize());
+    }
 }

@@ -128,7 +128,7 @@ namespace SyriZa.Model.DB
                     isObs = player.IsObs;
                     color_code = player.ColorCode;
 
-                    heroes_data = string.Join("; ", sdata.players.Select(s => string.Join(", ", s.heroes.Select(h => h.code + " " + h.name + " " + h.skill))));
+                    heroes_data = string.Join("; ", sdata.players.Where(s => s.name == player.Name && s.team == player.team).Select(s => string.Join(", ", s.heroes.Select(h => h.code + " " + h.name + " " + h.skill))));
                 }
 
                 [Newtonsoft.Json.JsonConstructor]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 
 namespace EvmeRa.Model.Data
 {
@@ -20,8 +21,10 @@ namespace EvmeRa.Model.Data
 
         internal ChatItem(string message)
         {
-            sd_message = new StringData(message);
+            sd_message = ByteFunctions.GetString(Encoding.UTF8.GetBytes(message + "\0"));
             chatMode = 0u;
+            chatType = 0x20;
+            length = (ushort)(sd_message.content.Length + 5);
         }
 
         internal ChatItem(BinaryReader reader, int time)
